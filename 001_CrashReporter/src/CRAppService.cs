@@ -10,7 +10,6 @@ using Windows.Data.Json;
 using System.Net.NetworkInformation;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using static CrashReporter.CommonUtils;
 using Thread = System.Threading.Thread;
 
 namespace CrashReporter
@@ -435,7 +434,7 @@ namespace CrashReporter
                     bytesRead = await inputFile.ReadAsync(buffer, 0, buffer.Length);
                     while (bytesRead > 0)
                     {
-                        string compressFileName = CommonUtils.FileUtils.CreateCompressedFileName(fileName, compressFileNumbers);
+                        string compressFileName = FileUtils.CreateCompressedFileName(fileName, compressFileNumbers, 1);
 
                         // OpenIfExists makes a rerun append to chunks left by an earlier attempt
                         // instead of failing.
@@ -446,7 +445,7 @@ namespace CrashReporter
                         if (compressBasicProperties.Size >= splitFileSize)
                         {                            
                             compressFileNumbers++;
-                            compressFileName = CommonUtils.FileUtils.CreateCompressedFileName(fileName, compressFileNumbers);
+                            compressFileName = FileUtils.CreateCompressedFileName(fileName, compressFileNumbers, 1);
                             compressFile = await parentFolder.CreateFileAsync(compressFileName, CreationCollisionOption.OpenIfExists);
                         }
 

@@ -1,5 +1,3 @@
-using Microsoft.UI;
-using Microsoft.UI.Windowing;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Documents;
 using Microsoft.UI.Xaml.Media.Imaging;
@@ -9,13 +7,10 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Windows.ApplicationModel;
 using Windows.ApplicationModel.Resources.Core;
-using Windows.Security.Credentials;
 using Windows.Storage;
 using Windows.System;
-using Windows.UI.ApplicationSettings;
 using Windows.UI.Popups;
 using Microsoft.UI.Xaml;
-using WinRT;
 namespace CrashReporter
 {
     public sealed partial class CRDialog : ContentDialog

@@ -5,8 +5,6 @@ using System.Text;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using CrashReporter;
-using Microsoft.Windows.AppLifecycle;
-using Windows.ApplicationModel.Background;
 using Windows.ApplicationModel;
 using Windows.Storage;
 using Microsoft.UI.Xaml;

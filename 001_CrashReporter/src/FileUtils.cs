@@ -398,7 +398,7 @@ namespace CrashReporter
 
         public static string CreateCompressedFileName(string fileName, int fileNumber, int totalSize)
         {
-            int pid = ProcessDiagnosticInfo.GetForCurrentProcess().ProcessId;
+            int pid = (int)ProcessDiagnosticInfo.GetForCurrentProcess().ProcessId;
             // Both numbers are padded to three digits. With fileNumber 7 and totalSize 12, the
             // result is fileName + "_007012" + extension. Values of 1000 or more are written in
             // full and make the name longer.

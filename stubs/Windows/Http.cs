@@ -1,0 +1,106 @@
+// Stand-in for Windows.Web.Http, handing on to System.Net.Http.
+using System;
+using System.Text;
+using System.Threading.Tasks;
+using Windows.Storage.Streams;
+using UnicodeEncoding = Windows.Storage.Streams.UnicodeEncoding;
+using Net = System.Net.Http;
+
+namespace Windows.Web.Http
+{
+    public interface IHttpContent
+    {
+        Task<string> ReadAsStringAsync();
+    }
+
+    /// <summary>
+    /// The content types below each carry the System.Net.Http content they stand for.
+    /// </summary>
+    public abstract class HttpContentBase : IHttpContent
+    {
+        internal Net.HttpContent Content { get; set; }
+
+        public Task<string> ReadAsStringAsync()
+        {
+            return Content.ReadAsStringAsync();
+        }
+    }
+
+    public sealed class HttpStringContent : HttpContentBase
+    {
+        public HttpStringContent(string content, UnicodeEncoding encoding, string mediaType)
+        {
+            Content = new Net.StringContent(content, UnicodeEncoding.Utf8 == encoding ? Encoding.UTF8
+                : UnicodeEncoding.Utf16LE == encoding ? Encoding.Unicode : Encoding.BigEndianUnicode, mediaType);
+        }
+    }
+
+    public sealed class HttpStreamContent : HttpContentBase
+    {
+        public HttpStreamContent(IInputStream content)
+        {
+            Content = new Net.StreamContent(((FileRandomAccessStream)content).Stream);
+        }
+    }
+
+    public sealed class HttpMultipartFormDataContent : HttpContentBase
+    {
+        public HttpMultipartFormDataContent()
+        {
+            Content = new Net.MultipartFormDataContent();
+        }
+
+        public void Add(IHttpContent content, string name, string fileName)
+        {
+            ((Net.MultipartFormDataContent)Content).Add(((HttpContentBase)content).Content, name, fileName);
+        }
+    }
+
+    internal sealed class HttpResponseContent : HttpContentBase
+    {
+        internal HttpResponseContent(Net.HttpContent content)
+        {
+            Content = content;
+        }
+    }
+
+    public sealed class HttpMethod
+    {
+        internal Net.HttpMethod Method { get; private set; }
+
+        public static HttpMethod Post { get; } = new HttpMethod { Method = Net.HttpMethod.Post };
+    }
+
+    public sealed class HttpRequestMessage
+    {
+        public Uri RequestUri { get; set; }
+        public IHttpContent Content { get; set; }
+        public HttpMethod Method { get; set; }
+    }
+
+    public sealed class HttpResponseMessage
+    {
+        internal HttpResponseMessage(Net.HttpResponseMessage response)
+        {
+            Content = new HttpResponseContent(response.Content);
+        }
+
+        public IHttpContent Content { get; }
+    }
+
+    public sealed class HttpClient
+    {
+        private static readonly Net.HttpClient client = new Net.HttpClient();
+
+        public async Task<HttpResponseMessage> PostAsync(Uri uri, IHttpContent content)
+        {
+            return new HttpResponseMessage(await client.PostAsync(uri, ((HttpContentBase)content).Content).ConfigureAwait(false));
+        }
+
+        public async Task<HttpResponseMessage> SendRequestAsync(HttpRequestMessage request)
+        {
+            var message = new Net.HttpRequestMessage(request.Method.Method, request.RequestUri) { Content = ((HttpContentBase)request.Content)?.Content };
+            return new HttpResponseMessage(await client.SendAsync(message).ConfigureAwait(false));
+        }
+    }
+}
