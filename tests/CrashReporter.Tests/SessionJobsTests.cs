@@ -211,9 +211,10 @@ namespace CrashReporter.Tests
         public async Task J12_ConfigFileOverridesPackagedConfigAndDebugLogTurnsOnTraces()
         {
             AppFixture.Initialize();
+            // CRAppService's trace is started by the background housekeeping.
             foreach (string trace in new[] { "CRHandler.txt", "FileUtils.txt", "CRAppService.txt" })
             {
-                Assert.True(File.Exists(AppFixture.TempFile(trace)), trace);
+                Assert.True(SpinWait.SpinUntil(() => File.Exists(AppFixture.TempFile(trace)), 10000), trace);
             }
 
             string uploadUrl = Constant.CRConfigDictionary[Constant.CRConfig.UploadUrl];
