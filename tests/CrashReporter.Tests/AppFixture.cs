@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -22,16 +23,14 @@ namespace CrashReporter.Tests
         public AppFixture()
         {
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
-            Directory.CreateDirectory(Path.Combine(PackageFolder, Constant.CrashLogFileDictionary[Constant.CrashLogFile.CrashLogFolderName],
-                Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRCrashDumpFolderName]));
+            Directory.CreateDirectory(Path.Combine(CrashLogs, Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRCrashDumpFolderName]));
             File.WriteAllText(TempFile("debugLog.txt"), string.Empty);
 
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            string closedServer = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+            ClosedServer = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            File.WriteAllText(TempFile("cr_uwp_client_config.cfg"),
-                "UploadUrl=" + closedServer + "/headlights/FileDataCaptureServlet\nDeleteSuccessfullySentFiles=true\nCRCNUrl=" + closedServer + "\n");
+            WriteConfig(ClosedServer, true);
 
             var ready = new ManualResetEventSlim();
             new Thread(() => Application.Start(_ =>
@@ -45,7 +44,25 @@ namespace CrashReporter.Tests
 
         public SynchronizationContext UIThread { get; private set; }
 
+        /// <summary>
+        /// An address on this machine where nothing listens.
+        /// </summary>
+        public string ClosedServer { get; }
+
         public static string PackageFolder => Directory.GetParent(ApplicationData.Current.LocalFolder.Path).FullName;
+
+        public static string CrashLogs => Path.Combine(PackageFolder, Constant.CrashLogFileDictionary[Constant.CrashLogFile.CrashLogFolderName]);
+
+        public static string LocalCache => ApplicationData.Current.LocalCacheFolder.Path;
+
+        /// <summary>
+        /// Points the reporter at a server through cr_uwp_client_config.cfg.
+        /// </summary>
+        public static void WriteConfig(string server, bool deleteSentFiles)
+        {
+            File.WriteAllText(TempFile("cr_uwp_client_config.cfg"), "UploadUrl=" + server + "/headlights/FileDataCaptureServlet\n" +
+                "DeleteSuccessfullySentFiles=" + deleteSentFiles + "\nCRCNUrl=" + server + "\n");
+        }
 
         public static string TempFile(string name)
         {
@@ -57,13 +74,24 @@ namespace CrashReporter.Tests
         /// </summary>
         public static string SessionLog(string session)
         {
-            return Path.Combine(PackageFolder, Constant.CrashLogFileDictionary[Constant.CrashLogFile.CrashLogFolderName], session,
-                "uwplog_" + UserSetting.GetMachineGuid() + "_" + session + ".log");
+            return Path.Combine(CrashLogs, session, LogName(session) + ".log");
         }
 
-        public static string Initialize()
+        public static string LogName(string session)
         {
-            return CRHandler.Instance.CrashReporterInitialize("en-US", string.Empty, false, false);
+            return "uwplog_" + UserSetting.GetMachineGuid() + "_" + session;
+        }
+
+        /// <summary>
+        /// Initializes as an app does, then waits for the housekeeping that init starts on the
+        /// thread pool (it has no handle): some time to run, then until it holds no lock.
+        /// </summary>
+        public static string Initialize(string locale = "en-US", bool silentSend = false, bool noticeShown = false)
+        {
+            string session = CRHandler.Instance.CrashReporterInitialize(locale, string.Empty, silentSend, noticeShown);
+            Thread.Sleep(300);
+            SpinWait.SpinUntil(() => !Directory.EnumerateFiles(LocalCache, "*.lock", SearchOption.AllDirectories).Any(), 10000);
+            return session;
         }
 
         public void Dispose()

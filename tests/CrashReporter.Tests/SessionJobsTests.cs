@@ -70,7 +70,7 @@ namespace CrashReporter.Tests
             Assert.Equal(ERROR_CR.ERROR_CR_USER_OPTED_OUT, handler.GetCRLastError());
             Assert.True(handler.SetCRUserPreferences(USER_PREFERENCES.ASK));
 
-            Assert.Null(handler.CrashReporterInitialize("xx-YY", string.Empty, false, false));
+            Assert.Null(AppFixture.Initialize("xx-YY"));
             Assert.Equal(ERROR_CR.ERROR_CR_LOCALE_NOT_SUPPORTED, handler.GetCRLastError());
         }
 
@@ -160,7 +160,7 @@ namespace CrashReporter.Tests
                 Assert.Equal(preference, handler.GetCRUserPreferences());
             }
 
-            handler.CrashReporterInitialize("en-US", string.Empty, true, true);
+            AppFixture.Initialize("en-US", true, true);
             Assert.False(handler.SetCRUserPreferences(USER_PREFERENCES.NEVER));
             Assert.Equal(ERROR_CR.ERROR_CR_PRODUCT_SET_ALWAYS, handler.GetCRLastError());
             Assert.Equal(USER_PREFERENCES.ALWAYS, handler.GetCRUserPreferences());
