@@ -2,12 +2,23 @@
 // crash dialog makes (Windows.UI.Popups, Windows.System.Launcher). Application.Start runs a
 // UI-thread dispatcher on the calling thread; an exception thrown by a callback there is raised
 // as Application.UnhandledException and, when no handler marks it handled, ends the process.
+// LoadComponent builds a .xaml file into its component; a plain console renderer shows the open
+// dialog and takes its input.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Xml.Linq;
+using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Documents;
 using Microsoft.UI.Xaml.Media;
 using Windows.Foundation;
 
@@ -63,12 +74,11 @@ namespace Microsoft.UI.Xaml
         }
 
         /// <summary>
-        /// Loads the XAML of a component into it; the crash dialog's loading is not part of this
-        /// stand-in yet.
+        /// Loads the XAML that ms-appx:///&lt;path&gt; names, from the app's folder, into the component.
         /// </summary>
         public static void LoadComponent(object component, Uri resourceLocator)
         {
-            throw new NotSupportedException("The WinUI stand-in does not load XAML yet: " + resourceLocator);
+            XamlLoader.Load(component, resourceLocator);
         }
 
         internal bool RaiseUnhandledException(Exception exception)
@@ -111,19 +121,167 @@ namespace Microsoft.UI.Xaml
     {
     }
 
-    public class UIElement
+    /// <summary>
+    /// Holds the {Binding} of an element's properties; bindings take their values from the
+    /// DataContext, and a TwoWay binding writes a change of the element's property back to it.
+    /// </summary>
+    public class DependencyObject
+    {
+        private readonly List<(string Property, string Path, bool TwoWay)> bindings = new List<(string, string, bool)>();
+        private object source;
+
+        internal void AddBinding(string property, string path, bool twoWay)
+        {
+            bindings.Add((property, path, twoWay));
+        }
+
+        internal void ApplyBindings(object dataContext)
+        {
+            source = dataContext;
+            foreach (var binding in bindings)
+            {
+                PropertyInfo target = GetType().GetProperty(binding.Property);
+                target.SetValue(this, XamlLoader.Convert(dataContext.GetType().GetProperty(binding.Path).GetValue(dataContext), target.PropertyType));
+            }
+        }
+
+        protected void OnPropertyChanged(string property, object value)
+        {
+            foreach (var binding in bindings.Where(binding => binding.TwoWay && binding.Property == property && null != source))
+            {
+                PropertyInfo path = source.GetType().GetProperty(binding.Path);
+                path.SetValue(source, XamlLoader.Convert(value, path.PropertyType));
+            }
+        }
+
+        internal virtual IEnumerable<DependencyObject> Children => Enumerable.Empty<DependencyObject>();
+
+        internal virtual void AddChild(DependencyObject child)
+        {
+            throw new InvalidOperationException(GetType().Name + " takes no child elements");
+        }
+
+        internal IEnumerable<DependencyObject> DescendantsAndSelf()
+        {
+            return new[] { this }.Concat(Children.SelectMany(child => child.DescendantsAndSelf()));
+        }
+    }
+
+    public class UIElement : DependencyObject
     {
         public XamlRoot XamlRoot { get; set; }
     }
 
     public class FrameworkElement : UIElement
     {
-        public object DataContext { get; set; }
+        private object dataContext;
+
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Setting it binds this element and the elements under it.
+        /// </summary>
+        public object DataContext
+        {
+            get
+            {
+                return dataContext;
+            }
+            set
+            {
+                dataContext = value;
+                foreach (DependencyObject element in DescendantsAndSelf())
+                {
+                    element.ApplyBindings(value);
+                }
+            }
+        }
     }
 
     public class Window
     {
-        public UIElement Content { get; set; }
+        private UIElement content;
+
+        public UIElement Content
+        {
+            get
+            {
+                return content;
+            }
+            set
+            {
+                content = value;
+                content.XamlRoot = new XamlRoot();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Builds the elements of a .xaml file into a component: each element as the stand-in control
+    /// of its name, x:Name into the component's field, event attributes to the component's
+    /// handlers, other attributes to properties; layout attributes the stand-in has no property
+    /// for are left out.
+    /// </summary>
+    internal static class XamlLoader
+    {
+        internal static void Load(object component, Uri resourceLocator)
+        {
+            string file = Path.Combine(AppContext.BaseDirectory, resourceLocator.AbsolutePath.TrimStart('/'));
+            Build(XDocument.Load(file).Root, (DependencyObject)component, component);
+        }
+
+        private static DependencyObject Build(XElement element, DependencyObject instance, object component)
+        {
+            instance ??= (DependencyObject)Activator.CreateInstance(typeof(Application).Assembly.GetTypes()
+                .First(type => type.Name == element.Name.LocalName && type.Namespace.StartsWith("Microsoft.UI.Xaml")));
+            const BindingFlags members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+            foreach (XAttribute attribute in element.Attributes().Where(attribute => !attribute.IsNamespaceDeclaration && "Class" != attribute.Name.LocalName))
+            {
+                string name = attribute.Name.LocalName;
+                EventInfo handler = instance.GetType().GetEvent(name);
+                PropertyInfo property = instance.GetType().GetProperty(name);
+                Match binding = Regex.Match(attribute.Value, @"^\{Binding\s+(\w+)\s*(,\s*Mode=(\w+)\s*)?\}$");
+                if ("Name" == name)
+                {
+                    component.GetType().GetField(attribute.Value, members)?.SetValue(component, instance);
+                    (instance as FrameworkElement)?.GetType().GetProperty("Name").SetValue(instance, attribute.Value);
+                }
+                else if (null != handler)
+                {
+                    handler.AddEventHandler(instance, component.GetType().GetMethod(attribute.Value, members).CreateDelegate(handler.EventHandlerType, component));
+                }
+                else if (null != property && binding.Success)
+                {
+                    instance.AddBinding(name, binding.Groups[1].Value, "TwoWay" == binding.Groups[3].Value);
+                }
+                else if (null != property)
+                {
+                    property.SetValue(instance, Convert(attribute.Value, property.PropertyType));
+                }
+            }
+
+            foreach (XElement child in element.Elements())
+            {
+                instance.AddChild(Build(child, null, component));
+            }
+            return instance;
+        }
+
+        internal static object Convert(object value, Type type)
+        {
+            Type target = Nullable.GetUnderlyingType(type) ?? type;
+            if (null == value)
+            {
+                return type.IsValueType && target == type ? Activator.CreateInstance(type) : null;
+            }
+            if (target == typeof(Uri) && value is string uri)
+            {
+                return new Uri(uri);
+            }
+            return value is string text && target != typeof(string) && target != typeof(object)
+                ? System.Convert.ChangeType(text, target, CultureInfo.InvariantCulture) : value;
+        }
     }
 }
 
@@ -164,6 +322,25 @@ namespace Microsoft.UI.Xaml.Controls
     public class ContentControl : Control
     {
         public object Content { get; set; }
+
+        internal override IEnumerable<DependencyObject> Children => Content is DependencyObject child ? new[] { child } : Enumerable.Empty<DependencyObject>();
+
+        internal override void AddChild(DependencyObject child)
+        {
+            Content = child;
+        }
+    }
+
+    public class StackPanel : FrameworkElement
+    {
+        private readonly List<DependencyObject> children = new List<DependencyObject>();
+
+        internal override IEnumerable<DependencyObject> Children => children;
+
+        internal override void AddChild(DependencyObject child)
+        {
+            children.Add(child);
+        }
     }
 
     public sealed class ContentDialogClosingEventArgs
@@ -172,7 +349,8 @@ namespace Microsoft.UI.Xaml.Controls
     }
 
     /// <summary>
-    /// ShowAsync ends when Hide is called and no Closing handler cancels it.
+    /// ShowAsync shows the dialog over the window and ends when Hide is called and no Closing
+    /// handler cancels it.
     /// </summary>
     public class ContentDialog : ContentControl
     {
@@ -184,7 +362,8 @@ namespace Microsoft.UI.Xaml.Controls
 
         public Task<ContentDialogResult> ShowAsync()
         {
-            shown = new TaskCompletionSource<ContentDialogResult>();
+            shown = new TaskCompletionSource<ContentDialogResult>(TaskCreationOptions.RunContinuationsAsynchronously);
+            ConsoleRenderer.Open(this);
             return shown.Task;
         }
 
@@ -194,6 +373,7 @@ namespace Microsoft.UI.Xaml.Controls
             Closing?.Invoke(this, args);
             if (!args.Cancel)
             {
+                ConsoleRenderer.Close(this);
                 shown?.TrySetResult(ContentDialogResult.None);
             }
         }
@@ -201,30 +381,200 @@ namespace Microsoft.UI.Xaml.Controls
 
     public class TextBlock : FrameworkElement
     {
+        private readonly List<DependencyObject> inlines = new List<DependencyObject>();
+
         public string Text { get; set; }
+
+        internal override IEnumerable<DependencyObject> Children => inlines;
+
+        internal override void AddChild(DependencyObject child)
+        {
+            inlines.Add(child);
+        }
     }
 
     public class TextBox : Control
     {
-        public string Text { get; set; }
+        private string text;
+
+        public string Text
+        {
+            get
+            {
+                return text;
+            }
+            set
+            {
+                text = value;
+                OnPropertyChanged(nameof(Text), value);
+            }
+        }
+
         public string PlaceholderText { get; set; }
     }
 
     public class Button : ContentControl
     {
         public event RoutedEventHandler Click;
+
+        internal void RaiseClick()
+        {
+            Click?.Invoke(this, new RoutedEventArgs());
+        }
     }
 
     public class CheckBox : ContentControl
     {
-        public bool? IsChecked { get; set; }
+        private bool? isChecked = false;
+
+        public bool? IsChecked
+        {
+            get
+            {
+                return isChecked;
+            }
+            set
+            {
+                isChecked = value;
+                OnPropertyChanged(nameof(IsChecked), value);
+            }
+        }
 
         public event RoutedEventHandler Click;
+
+        internal void Toggle()
+        {
+            IsChecked = true != IsChecked;
+            Click?.Invoke(this, new RoutedEventArgs());
+        }
     }
 
     public class Image : FrameworkElement
     {
         public ImageSource Source { get; set; }
+    }
+
+    /// <summary>
+    /// A plain console renderer. The open dialog (else the window) is printed, then takes one line
+    /// of input per enabled text box (empty keeps the text), per check box ("y" toggles it and
+    /// raises its Click), and one for the button or link to choose (its number or its text).
+    /// </summary>
+    internal static class ConsoleRenderer
+    {
+        private static readonly List<UIElement> surfaces = new List<UIElement>();
+        private static bool running;
+
+        internal static void Open(UIElement surface)
+        {
+            surfaces.Add(surface);
+            if (!running)
+            {
+                running = true;
+                SynchronizationContext.Current.Post(Pass, null);
+            }
+        }
+
+        internal static void Close(UIElement surface)
+        {
+            surfaces.Remove(surface);
+        }
+
+        private static void Pass(object state)
+        {
+            running = 0 < surfaces.Count && Interact(surfaces[surfaces.Count - 1]);
+            if (running)
+            {
+                SynchronizationContext.Current.Post(Pass, null);
+            }
+        }
+
+        /// <summary>
+        /// One round of printing and input; false when the input has ended.
+        /// </summary>
+        private static bool Interact(UIElement surface)
+        {
+            var elements = surface.DescendantsAndSelf().ToList();
+            var choices = new List<(string Label, Action Choose)>();
+            Console.WriteLine();
+            if (surface is ContentDialog dialog)
+            {
+                Console.WriteLine("=== " + dialog.Title + " ===");
+            }
+            foreach (DependencyObject element in elements)
+            {
+                switch (element)
+                {
+                    case TextBlock block when !string.IsNullOrEmpty(block.Text):
+                        Console.WriteLine(block.Text);
+                        break;
+                    case TextBox box:
+                        Console.WriteLine("[text" + (box.IsEnabled ? string.Empty : ", disabled") + "] " + (box.Text ?? string.Empty) + " (" + Label(box) + ")");
+                        break;
+                    case CheckBox check:
+                        Console.WriteLine((true == check.IsChecked ? "[x] " : "[ ] ") + check.Content);
+                        break;
+                    case Hyperlink link:
+                        string text = string.Concat(link.Inlines.OfType<Run>().Select(run => run.Text));
+                        Console.WriteLine("[link " + (choices.Count + 1) + "] " + text + (null == link.NavigateUri ? string.Empty : " <" + link.NavigateUri + ">"));
+                        choices.Add((text, link.RaiseClick));
+                        break;
+                    case Button button:
+                        Console.WriteLine("[button " + (choices.Count + 1) + "] " + button.Content);
+                        choices.Add((button.Content?.ToString(), button.RaiseClick));
+                        break;
+                }
+            }
+
+            foreach (DependencyObject element in elements)
+            {
+                if (element is TextBox box && box.IsEnabled)
+                {
+                    string line = Ask(Label(box));
+                    if (null == line)
+                    {
+                        return false;
+                    }
+                    if (0 < line.Length)
+                    {
+                        box.Text = line;
+                    }
+                }
+                else if (element is CheckBox check && check.IsEnabled)
+                {
+                    string line = Ask("toggle \"" + check.Content + "\"? (y/n)");
+                    if (null == line)
+                    {
+                        return false;
+                    }
+                    if ("y".Equals(line.Trim(), StringComparison.OrdinalIgnoreCase))
+                    {
+                        check.Toggle();
+                    }
+                }
+            }
+
+            string choice = Ask("choose a button or link (number or text)");
+            if (null == choice)
+            {
+                return false;
+            }
+            choices.Where((option, index) => (index + 1).ToString() == choice.Trim() || choice.Trim().Equals(option.Label, StringComparison.OrdinalIgnoreCase))
+                .Select(option => option.Choose).FirstOrDefault()?.Invoke();
+            return true;
+        }
+
+        private static string Label(TextBox box)
+        {
+            return string.IsNullOrEmpty(box.PlaceholderText) ? box.Name : box.PlaceholderText;
+        }
+
+        internal static string Ask(string prompt)
+        {
+            Console.Write(prompt + "> ");
+            string line = Console.In.ReadLine();
+            Console.WriteLine(line);
+            return line;
+        }
     }
 }
 
@@ -234,16 +584,37 @@ namespace Microsoft.UI.Xaml.Documents
     {
     }
 
-    public class Run
+    public class Run : DependencyObject
     {
         public string Text { get; set; }
     }
 
-    public class Hyperlink
+    /// <summary>
+    /// Click raises the handlers; a NavigateUri is opened, here by printing it.
+    /// </summary>
+    public class Hyperlink : DependencyObject
     {
+        internal List<DependencyObject> Inlines { get; } = new List<DependencyObject>();
+
         public Uri NavigateUri { get; set; }
 
         public event TypedEventHandler<Hyperlink, HyperlinkClickEventArgs> Click;
+
+        internal override IEnumerable<DependencyObject> Children => Inlines;
+
+        internal override void AddChild(DependencyObject child)
+        {
+            Inlines.Add(child);
+        }
+
+        internal void RaiseClick()
+        {
+            Click?.Invoke(this, new HyperlinkClickEventArgs());
+            if (null != NavigateUri)
+            {
+                Console.WriteLine("Opened link: " + NavigateUri);
+            }
+        }
     }
 }
 
@@ -258,9 +629,16 @@ namespace Windows.UI.Popups
             this.content = content;
         }
 
+        /// <summary>
+        /// Shown over everything: it is printed and takes the next line of input as its Close.
+        /// </summary>
         public Task ShowAsync()
         {
+            Console.WriteLine();
+            Console.WriteLine("=== Message ===");
             Console.WriteLine(content);
+            Console.WriteLine("[button] Close");
+            Microsoft.UI.Xaml.Controls.ConsoleRenderer.Ask("press Enter to close");
             return Task.CompletedTask;
         }
     }
@@ -270,6 +648,9 @@ namespace Windows.System
 {
     using Windows.Storage;
 
+    /// <summary>
+    /// Opening a folder is shown by printing its path.
+    /// </summary>
     public static class Launcher
     {
         public static Task<bool> LaunchFolderAsync(StorageFolder folder)

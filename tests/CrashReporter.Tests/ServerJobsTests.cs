@@ -30,9 +30,12 @@ namespace CrashReporter.Tests
             return Path.Combine(Path.GetTempPath(), "crashreporter-uploads-" + Guid.NewGuid());
         }
 
-        private static string[] Names(string folder)
+        /// <summary>
+        /// The files in the folder that belong to the session.
+        /// </summary>
+        private static string[] Names(string folder, string session)
         {
-            return Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(name => name, StringComparer.Ordinal).ToArray();
+            return Directory.GetFiles(folder, AppFixture.LogName(session) + "*").Select(Path.GetFileName).OrderBy(name => name, StringComparer.Ordinal).ToArray();
         }
 
         private static string CRLogsFile(string name)
@@ -89,8 +92,8 @@ namespace CrashReporter.Tests
             }
 
             string name = AppFixture.LogName(session);
-            Assert.Equal(new[] { name + "_000002.log", name + "_001002.log", name + "_002002.log" }, Names(uploads));
-            string[] chunks = Names(uploads).Skip(1).Select(chunk => Path.Combine(uploads, chunk)).ToArray();
+            Assert.Equal(new[] { name + "_000002.log", name + "_001002.log", name + "_002002.log" }, Names(uploads, session));
+            string[] chunks = Names(uploads, session).Skip(1).Select(chunk => Path.Combine(uploads, chunk)).ToArray();
             Assert.All(chunks, chunk => Assert.InRange(new FileInfo(chunk).Length, 1, SplitSize + 1048576 + 4096));
             Assert.Equal(dump, Gunzip(chunks));
 
@@ -98,7 +101,7 @@ namespace CrashReporter.Tests
             Assert.Contains("user@example.com", log);
             Assert.Contains("pressed crash", log);
             Assert.Contains("custom note", log);
-            Assert.All(Names(uploads), sent => Assert.False(File.Exists(CRLogsFile(sent))));
+            Assert.All(Names(uploads, session), sent => Assert.False(File.Exists(CRLogsFile(sent))));
             Assert.False(Directory.Exists(Path.Combine(AppFixture.CrashLogs, session)));
             Assert.False(Directory.Exists(Path.Combine(AppFixture.LocalCache, session)));
         }
@@ -122,7 +125,7 @@ namespace CrashReporter.Tests
                     AppFixture.WriteConfig(app.ClosedServer, true);
                 }
             }
-            Assert.Equal(expected, Names(uploads));
+            Assert.Equal(expected, Names(uploads, session));
             Assert.All(expected, name => Assert.True(File.Exists(CRLogsFile(name))));
 
             await CRAppService.ProcessCrashLogs();

@@ -1,0 +1,194 @@
+using System;
+using System.IO;
+using System.Threading;
+using CrashReporter;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Xunit;
+
+namespace CrashReporter.Tests
+{
+    /// <summary>
+    /// The launch after a crash: ShowErrorMessageLastRun on the UI thread, as an app calls it, and
+    /// the crash dialog answered through the console.
+    /// </summary>
+    [Collection("App")]
+    public class NextLaunchTests
+    {
+        private readonly AppFixture app;
+        private readonly CRHandler handler = CRHandler.Instance;
+
+        public NextLaunchTests(AppFixture app)
+        {
+            this.app = app;
+            CRDialog.hostWindow = new Window { Content = new StackPanel() };
+        }
+
+        private static string Key(Constant.SessionSetting setting)
+        {
+            return Constant.SessionSettingDictionary[setting];
+        }
+
+        private static string Key(Constant.UserSetting setting)
+        {
+            return Constant.UserSettingDictionary[setting];
+        }
+
+        private static string SentLog(string session)
+        {
+            return Path.Combine(AppFixture.LocalCache, Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRLogsFolder], AppFixture.LogName(session) + "_000001.log");
+        }
+
+        /// <summary>
+        /// A session that crashed, as the crash leaves it: its log holds the exception, WER's dump
+        /// of its process is in the crash dump folder, and its ids are the last ones. Then the
+        /// next launch initializes, with the user's choices given.
+        /// </summary>
+        private static string CrashedSession(USER_PREFERENCES preference, bool contactPermission, string locale = "en-US", bool silentSend = false, bool noticeShown = false)
+        {
+            string session = AppFixture.Initialize();
+            FileUtils.AppendException(new InvalidOperationException("crash before the dialog"));
+            UserSetting.CreateCRLocalSetting(Key(Constant.SessionSetting.LastCRSessionId), session);
+            UserSetting.CreateCRLocalSetting(Key(Constant.SessionSetting.LastProcessId), "4242");
+            File.WriteAllBytes(Path.Combine(AppFixture.CrashLogs, Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRCrashDumpFolderName],
+                PackageInfo.DisplayName + ".exe.4242.dmp"), new byte[] { 1, 2, 3 });
+
+            AppFixture.Initialize(locale, silentSend, noticeShown);
+            Assert.True(CRHandler.Instance.SetCRUserPreferences(preference) || silentSend);
+            UserSetting.CreateCRLocalSetting(Key(Constant.UserSetting.ContactPermission), contactPermission);
+            UserSetting.CreateCRLocalSetting(Key(Constant.UserSetting.EmailId), "stored@example.com");
+            return session;
+        }
+
+        /// <summary>
+        /// Runs ShowErrorMessageLastRun on the UI thread with the console input given, until all
+        /// of it is read and done holds; returns what the console showed.
+        /// </summary>
+        private string ShowLastRun(string input, Func<bool> done)
+        {
+            var reader = new StringReader(input);
+            var output = new StringWriter();
+            TextReader consoleIn = Console.In;
+            TextWriter consoleOut = Console.Out;
+            Console.SetIn(reader);
+            Console.SetOut(output);
+            try
+            {
+                app.UIThread.Post(_ => handler.ShowErrorMessageLastRun(), null);
+                Assert.True(SpinWait.SpinUntil(() => -1 == reader.Peek() && done(), 20000), output.ToString());
+            }
+            finally
+            {
+                Console.SetIn(consoleIn);
+                Console.SetOut(consoleOut);
+            }
+            return output.ToString();
+        }
+
+        private static void DeleteSent(string session)
+        {
+            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(SentLog(session)), AppFixture.LogName(session) + "*"))
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void J8_AskShowsTheDialogAndSendKeepsCommentEmailAndChoicesAfterAnInvalidEmail()
+        {
+            string session = CrashedSession(USER_PREFERENCES.ASK, false);
+            Assert.Equal(session, handler.GetLastCrashSessionId());
+
+            string output = ShowLastRun(
+                "it crashed when I saved\ny\nnot-an-email\nn\nn\nSend Report\n\n" +
+                "\nn\nuser@example.com\nn\nn\nSend Report\n",
+                () => File.Exists(SentLog(session)));
+
+            Assert.Contains("=== Crash Test App has stopped working ===", output);
+            Assert.Contains("Crash Test App ran into a problem and had to close.", output);
+            Assert.Contains("[link 2] Privacy policy <http://www.crash-terms.example/go/cr_terms>", output);
+            Assert.Contains("[button 4] Send Report", output);
+            Assert.Contains("Please enter a valid email address.", output);
+            Assert.Equal(2, output.Split("=== Crash Test App has stopped working ===").Length - 1);
+
+            string log = File.ReadAllText(SentLog(session));
+            Assert.Contains("user@example.com", log);
+            Assert.Contains("it crashed when I saved", log);
+            Assert.Contains("crash before the dialog", log);
+            Assert.True(UserSetting.GetCRLocalSetting<bool>(Key(Constant.UserSetting.ContactPermission)));
+            Assert.Equal("user@example.com", UserSetting.GetCRLocalSetting<string>(Key(Constant.UserSetting.EmailId)));
+            Assert.True(UserSetting.GetCRLocalSetting<bool>(Key(Constant.UserSetting.LastSendStatus)));
+            Assert.Equal(USER_PREFERENCES.ASK, handler.GetCRUserPreferences());
+            DeleteSent(session);
+        }
+
+        [Fact]
+        public void J8_DontSendDeletesTheSessionFolderWithALongNameCutAndTheRegionsPrivacyLink()
+        {
+            string session = CrashedSession(USER_PREFERENCES.ASK, false, "de-AT");
+            Assert.True(handler.SetCRDisplayName(new string('L', 45)));
+            string folder = Path.Combine(AppFixture.CrashLogs, session);
+
+            string output = ShowLastRun("\nn\nn\nn\nDon't Send\n", () => !Directory.Exists(folder));
+
+            Assert.Contains("=== " + new string('L', 37) + "... has stopped working ===", output);
+            Assert.Contains("<http://www.crash-terms.example/go/cr_terms_de>", output);
+            Assert.NotEqual(session, UserSetting.GetCRLocalSetting<string>(Key(Constant.SessionSetting.LastCRSessionId)));
+        }
+
+        [Fact]
+        public void J8_LearnMoreOpensTheSessionFolderAndDontAskStoresNever()
+        {
+            string session = CrashedSession(USER_PREFERENCES.ASK, true);
+
+            string output = ShowLastRun("\nn\n\nn\nn\nSee what the report contains\n\nn\n\nn\nn\nDon't Send and Don't Ask Again\n",
+                () => USER_PREFERENCES.NEVER == handler.GetCRUserPreferences());
+
+            Assert.Contains("[text] stored@example.com", output);
+            Assert.Contains("Opened folder: " + Path.Combine(AppFixture.CrashLogs, session), output);
+            Assert.True(Directory.Exists(Path.Combine(AppFixture.CrashLogs, session)));
+            Assert.True(handler.SetCRUserPreferences(USER_PREFERENCES.ASK));
+        }
+
+        [Fact]
+        public void J7_AlwaysAndSilentSendSendUnaskedWithTheEmailOnlyWithContactPermission()
+        {
+            string always = CrashedSession(USER_PREFERENCES.ALWAYS, true);
+            string output = ShowLastRun(string.Empty, () => File.Exists(SentLog(always)));
+            Assert.DoesNotContain("===", output);
+            Assert.Contains("stored@example.com", File.ReadAllText(SentLog(always)));
+            DeleteSent(always);
+
+            string silent = CrashedSession(USER_PREFERENCES.ASK, false, "en-US", true, true);
+            output = ShowLastRun(string.Empty, () => File.Exists(SentLog(silent)));
+            Assert.DoesNotContain("===", output);
+            Assert.DoesNotContain("stored@example.com", File.ReadAllText(SentLog(silent)));
+            DeleteSent(silent);
+        }
+
+        [Fact]
+        public void J7_NeverDeletesTheSessionFolderWithoutAsking()
+        {
+            string session = CrashedSession(USER_PREFERENCES.NEVER, false);
+            string output = ShowLastRun(string.Empty, () => !Directory.Exists(Path.Combine(AppFixture.CrashLogs, session)));
+            Assert.DoesNotContain("===", output);
+            Assert.True(handler.SetCRUserPreferences(USER_PREFERENCES.ASK));
+        }
+
+        [Fact]
+        public void J7_NoDumpResetsTheIdsAndFirstRunRecordsThem()
+        {
+            CrashedSession(USER_PREFERENCES.ASK, false);
+            File.Delete(Path.Combine(AppFixture.CrashLogs, Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRCrashDumpFolderName],
+                PackageInfo.DisplayName + ".exe.4242.dmp"));
+            string current = handler.GetCRSessionId();
+            string output = ShowLastRun(string.Empty, () => current == UserSetting.GetCRLocalSetting<string>(Key(Constant.SessionSetting.LastCRSessionId)));
+            Assert.DoesNotContain("===", output);
+
+            UserSetting.DeleteCRLocalSetting(Key(Constant.SessionSetting.LastCRSessionId));
+            UserSetting.DeleteCRLocalSetting(Key(Constant.SessionSetting.LastProcessId));
+            ShowLastRun(string.Empty, () => current == UserSetting.GetCRLocalSetting<string>(Key(Constant.SessionSetting.LastCRSessionId)));
+            Assert.Equal(Environment.ProcessId.ToString(), UserSetting.GetCRLocalSetting<string>(Key(Constant.SessionSetting.LastProcessId)));
+        }
+    }
+}
