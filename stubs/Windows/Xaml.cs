@@ -20,6 +20,7 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Documents;
 using Microsoft.UI.Xaml.Media;
+using Windows.UI.Popups;
 using Windows.Foundation;
 
 namespace Microsoft.UI.Xaml
@@ -31,6 +32,10 @@ namespace Microsoft.UI.Xaml
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
 
     public sealed class ApplicationInitializationCallbackParams
+    {
+    }
+
+    public sealed class LaunchActivatedEventArgs
     {
     }
 
@@ -69,9 +74,27 @@ namespace Microsoft.UI.Xaml
         {
             var dispatcher = new DispatcherSynchronizationContext();
             SynchronizationContext.SetSynchronizationContext(dispatcher);
-            dispatcher.Post(_ => callback(new ApplicationInitializationCallbackParams()), null);
+            dispatcher.Post(_ =>
+            {
+                callback(new ApplicationInitializationCallbackParams());
+                Current?.OnLaunched(new LaunchActivatedEventArgs());
+            }, null);
             dispatcher.Run();
         }
+
+        protected virtual void OnLaunched(LaunchActivatedEventArgs args)
+        {
+        }
+
+        /// <summary>
+        /// Ends the UI thread's dispatcher, and so Start, once the work queued before it is done.
+        /// </summary>
+        public void Exit()
+        {
+            SynchronizationContext.Current.Post(_ => exiting = true, null);
+        }
+
+        private static bool exiting;
 
         /// <summary>
         /// Loads the XAML that ms-appx:///&lt;path&gt; names, from the app's folder, into the component.
@@ -111,6 +134,11 @@ namespace Microsoft.UI.Xaml
                     catch (Exception exception)
                     {
                         ExceptionDispatchInfo.Throw(exception);
+                    }
+
+                    if (exiting)
+                    {
+                        return;
                     }
                 }
             }
@@ -154,7 +182,7 @@ namespace Microsoft.UI.Xaml
             }
         }
 
-        internal virtual IEnumerable<DependencyObject> Children => Enumerable.Empty<DependencyObject>();
+        internal virtual IEnumerable<DependencyObject> ChildNodes => Enumerable.Empty<DependencyObject>();
 
         internal virtual void AddChild(DependencyObject child)
         {
@@ -163,7 +191,7 @@ namespace Microsoft.UI.Xaml
 
         internal IEnumerable<DependencyObject> DescendantsAndSelf()
         {
-            return new[] { this }.Concat(Children.SelectMany(child => child.DescendantsAndSelf()));
+            return new[] { this }.Concat(ChildNodes.SelectMany(child => child.DescendantsAndSelf()));
         }
     }
 
@@ -201,6 +229,14 @@ namespace Microsoft.UI.Xaml
     public class Window
     {
         private UIElement content;
+
+        /// <summary>
+        /// Shows the window's content in the console renderer.
+        /// </summary>
+        public void Activate()
+        {
+            ConsoleRenderer.Open(content);
+        }
 
         public UIElement Content
         {
@@ -323,7 +359,7 @@ namespace Microsoft.UI.Xaml.Controls
     {
         public object Content { get; set; }
 
-        internal override IEnumerable<DependencyObject> Children => Content is DependencyObject child ? new[] { child } : Enumerable.Empty<DependencyObject>();
+        internal override IEnumerable<DependencyObject> ChildNodes => Content is DependencyObject child ? new[] { child } : Enumerable.Empty<DependencyObject>();
 
         internal override void AddChild(DependencyObject child)
         {
@@ -333,13 +369,13 @@ namespace Microsoft.UI.Xaml.Controls
 
     public class StackPanel : FrameworkElement
     {
-        private readonly List<DependencyObject> children = new List<DependencyObject>();
+        public IList<UIElement> Children { get; } = new List<UIElement>();
 
-        internal override IEnumerable<DependencyObject> Children => children;
+        internal override IEnumerable<DependencyObject> ChildNodes => Children;
 
         internal override void AddChild(DependencyObject child)
         {
-            children.Add(child);
+            Children.Add((UIElement)child);
         }
     }
 
@@ -385,7 +421,7 @@ namespace Microsoft.UI.Xaml.Controls
 
         public string Text { get; set; }
 
-        internal override IEnumerable<DependencyObject> Children => inlines;
+        internal override IEnumerable<DependencyObject> ChildNodes => inlines;
 
         internal override void AddChild(DependencyObject child)
         {
@@ -457,14 +493,16 @@ namespace Microsoft.UI.Xaml.Controls
     /// <summary>
     /// A plain console renderer. The open dialog (else the window) is printed, then takes one line
     /// of input per enabled text box (empty keeps the text), per check box ("y" toggles it and
-    /// raises its Click), and one for the button or link to choose (its number or its text).
+    /// raises its Click), and one for the button or link to choose (its number or its text); a
+    /// message dialog takes one line to close. Input is awaited off the UI thread, which goes on
+    /// with its other work meanwhile.
     /// </summary>
     internal static class ConsoleRenderer
     {
-        private static readonly List<UIElement> surfaces = new List<UIElement>();
+        private static readonly List<object> surfaces = new List<object>();
         private static bool running;
 
-        internal static void Open(UIElement surface)
+        internal static void Open(object surface)
         {
             surfaces.Add(surface);
             if (!running)
@@ -474,14 +512,14 @@ namespace Microsoft.UI.Xaml.Controls
             }
         }
 
-        internal static void Close(UIElement surface)
+        internal static void Close(object surface)
         {
             surfaces.Remove(surface);
         }
 
-        private static void Pass(object state)
+        private static async void Pass(object state)
         {
-            running = 0 < surfaces.Count && Interact(surfaces[surfaces.Count - 1]);
+            running = 0 < surfaces.Count && await Interact(surfaces[surfaces.Count - 1]);
             if (running)
             {
                 SynchronizationContext.Current.Post(Pass, null);
@@ -489,13 +527,24 @@ namespace Microsoft.UI.Xaml.Controls
         }
 
         /// <summary>
-        /// One round of printing and input; false when the input has ended.
+        /// One round of printing and input on the topmost surface; false when the input has ended.
         /// </summary>
-        private static bool Interact(UIElement surface)
+        private static async Task<bool> Interact(object surface)
         {
-            var elements = surface.DescendantsAndSelf().ToList();
-            var choices = new List<(string Label, Action Choose)>();
             Console.WriteLine();
+            if (surface is MessageDialog message)
+            {
+                Console.WriteLine("=== Message ===");
+                Console.WriteLine(message.Content);
+                Console.WriteLine("[button] Close");
+                string closing = await Ask("press Enter to close");
+                Close(message);
+                message.Closed();
+                return null != closing;
+            }
+
+            var elements = ((UIElement)surface).DescendantsAndSelf().ToList();
+            var choices = new List<(string Label, Action Choose)>();
             if (surface is ContentDialog dialog)
             {
                 Console.WriteLine("=== " + dialog.Title + " ===");
@@ -529,7 +578,7 @@ namespace Microsoft.UI.Xaml.Controls
             {
                 if (element is TextBox box && box.IsEnabled)
                 {
-                    string line = Ask(Label(box));
+                    string line = await Ask(Label(box));
                     if (null == line)
                     {
                         return false;
@@ -541,7 +590,7 @@ namespace Microsoft.UI.Xaml.Controls
                 }
                 else if (element is CheckBox check && check.IsEnabled)
                 {
-                    string line = Ask("toggle \"" + check.Content + "\"? (y/n)");
+                    string line = await Ask("toggle \"" + check.Content + "\"? (y/n)");
                     if (null == line)
                     {
                         return false;
@@ -553,7 +602,7 @@ namespace Microsoft.UI.Xaml.Controls
                 }
             }
 
-            string choice = Ask("choose a button or link (number or text)");
+            string choice = await Ask("choose a button or link (number or text)");
             if (null == choice)
             {
                 return false;
@@ -568,12 +617,18 @@ namespace Microsoft.UI.Xaml.Controls
             return string.IsNullOrEmpty(box.PlaceholderText) ? box.Name : box.PlaceholderText;
         }
 
-        internal static string Ask(string prompt)
+        private static Task<string> Ask(string prompt)
         {
-            Console.Write(prompt + "> ");
-            string line = Console.In.ReadLine();
-            Console.WriteLine(line);
-            return line;
+            return Task.Run(() =>
+            {
+                Console.Write(prompt + "> ");
+                string line = Console.In.ReadLine();
+                if (Console.IsInputRedirected)
+                {
+                    Console.WriteLine(line);
+                }
+                return line;
+            });
         }
     }
 }
@@ -600,7 +655,7 @@ namespace Microsoft.UI.Xaml.Documents
 
         public event TypedEventHandler<Hyperlink, HyperlinkClickEventArgs> Click;
 
-        internal override IEnumerable<DependencyObject> Children => Inlines;
+        internal override IEnumerable<DependencyObject> ChildNodes => Inlines;
 
         internal override void AddChild(DependencyObject child)
         {
@@ -620,26 +675,29 @@ namespace Microsoft.UI.Xaml.Documents
 
 namespace Windows.UI.Popups
 {
+    /// <summary>
+    /// Shown over everything in the console renderer; ShowAsync ends when it is closed.
+    /// </summary>
     public sealed class MessageDialog
     {
-        private readonly string content;
+        private readonly TaskCompletionSource<object> closed = new TaskCompletionSource<object>(TaskCreationOptions.RunContinuationsAsynchronously);
 
         public MessageDialog(string content)
         {
-            this.content = content;
+            Content = content;
         }
 
-        /// <summary>
-        /// Shown over everything: it is printed and takes the next line of input as its Close.
-        /// </summary>
+        internal string Content { get; }
+
         public Task ShowAsync()
         {
-            Console.WriteLine();
-            Console.WriteLine("=== Message ===");
-            Console.WriteLine(content);
-            Console.WriteLine("[button] Close");
-            Microsoft.UI.Xaml.Controls.ConsoleRenderer.Ask("press Enter to close");
-            return Task.CompletedTask;
+            Microsoft.UI.Xaml.Controls.ConsoleRenderer.Open(this);
+            return closed.Task;
+        }
+
+        internal void Closed()
+        {
+            closed.TrySetResult(null);
         }
     }
 }
