@@ -64,6 +64,16 @@ namespace CrashReporter.Tests
                 "DeleteSuccessfullySentFiles=" + deleteSentFiles + "\nCRCNUrl=" + server + "\n");
         }
 
+        internal static string Key(Constant.SessionSetting setting)
+        {
+            return Constant.SessionSettingDictionary[setting];
+        }
+
+        internal static string Key(Constant.UserSetting setting)
+        {
+            return Constant.UserSettingDictionary[setting];
+        }
+
         public static string TempFile(string name)
         {
             return Path.Combine(ApplicationData.Current.TemporaryFolder.Path, name);

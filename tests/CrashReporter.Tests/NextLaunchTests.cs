@@ -24,16 +24,6 @@ namespace CrashReporter.Tests
             CRDialog.hostWindow = new Window { Content = new StackPanel() };
         }
 
-        private static string Key(Constant.SessionSetting setting)
-        {
-            return Constant.SessionSettingDictionary[setting];
-        }
-
-        private static string Key(Constant.UserSetting setting)
-        {
-            return Constant.UserSettingDictionary[setting];
-        }
-
         private static string SentLog(string session)
         {
             return Path.Combine(AppFixture.LocalCache, Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRLogsFolder], AppFixture.LogName(session) + "_000001.log");
@@ -48,15 +38,15 @@ namespace CrashReporter.Tests
         {
             string session = AppFixture.Initialize();
             FileUtils.AppendException(new InvalidOperationException("crash before the dialog"));
-            UserSetting.CreateCRLocalSetting(Key(Constant.SessionSetting.LastCRSessionId), session);
-            UserSetting.CreateCRLocalSetting(Key(Constant.SessionSetting.LastProcessId), "4242");
+            UserSetting.CreateCRLocalSetting(AppFixture.Key(Constant.SessionSetting.LastCRSessionId), session);
+            UserSetting.CreateCRLocalSetting(AppFixture.Key(Constant.SessionSetting.LastProcessId), "4242");
             File.WriteAllBytes(Path.Combine(AppFixture.CrashLogs, Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRCrashDumpFolderName],
                 PackageInfo.DisplayName + ".exe.4242.dmp"), new byte[] { 1, 2, 3 });
 
             AppFixture.Initialize(locale, silentSend, noticeShown);
             Assert.True(CRHandler.Instance.SetCRUserPreferences(preference) || silentSend);
-            UserSetting.CreateCRLocalSetting(Key(Constant.UserSetting.ContactPermission), contactPermission);
-            UserSetting.CreateCRLocalSetting(Key(Constant.UserSetting.EmailId), "stored@example.com");
+            UserSetting.CreateCRLocalSetting(AppFixture.Key(Constant.UserSetting.ContactPermission), contactPermission);
+            UserSetting.CreateCRLocalSetting(AppFixture.Key(Constant.UserSetting.EmailId), "stored@example.com");
             return session;
         }
 
@@ -115,9 +105,9 @@ namespace CrashReporter.Tests
             Assert.Contains("user@example.com", log);
             Assert.Contains("it crashed when I saved", log);
             Assert.Contains("crash before the dialog", log);
-            Assert.True(UserSetting.GetCRLocalSetting<bool>(Key(Constant.UserSetting.ContactPermission)));
-            Assert.Equal("user@example.com", UserSetting.GetCRLocalSetting<string>(Key(Constant.UserSetting.EmailId)));
-            Assert.True(UserSetting.GetCRLocalSetting<bool>(Key(Constant.UserSetting.LastSendStatus)));
+            Assert.True(UserSetting.GetCRLocalSetting<bool>(AppFixture.Key(Constant.UserSetting.ContactPermission)));
+            Assert.Equal("user@example.com", UserSetting.GetCRLocalSetting<string>(AppFixture.Key(Constant.UserSetting.EmailId)));
+            Assert.True(UserSetting.GetCRLocalSetting<bool>(AppFixture.Key(Constant.UserSetting.LastSendStatus)));
             Assert.Equal(USER_PREFERENCES.ASK, handler.GetCRUserPreferences());
             DeleteSent(session);
         }
@@ -133,7 +123,7 @@ namespace CrashReporter.Tests
 
             Assert.Contains("=== " + new string('L', 37) + "... has stopped working ===", output);
             Assert.Contains("<http://www.crash-terms.example/go/cr_terms_de>", output);
-            Assert.NotEqual(session, UserSetting.GetCRLocalSetting<string>(Key(Constant.SessionSetting.LastCRSessionId)));
+            Assert.NotEqual(session, UserSetting.GetCRLocalSetting<string>(AppFixture.Key(Constant.SessionSetting.LastCRSessionId)));
         }
 
         [Fact]
@@ -182,13 +172,13 @@ namespace CrashReporter.Tests
             File.Delete(Path.Combine(AppFixture.CrashLogs, Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRCrashDumpFolderName],
                 PackageInfo.DisplayName + ".exe.4242.dmp"));
             string current = handler.GetCRSessionId();
-            string output = ShowLastRun(string.Empty, () => current == UserSetting.GetCRLocalSetting<string>(Key(Constant.SessionSetting.LastCRSessionId)));
+            string output = ShowLastRun(string.Empty, () => current == UserSetting.GetCRLocalSetting<string>(AppFixture.Key(Constant.SessionSetting.LastCRSessionId)));
             Assert.DoesNotContain("===", output);
 
-            UserSetting.DeleteCRLocalSetting(Key(Constant.SessionSetting.LastCRSessionId));
-            UserSetting.DeleteCRLocalSetting(Key(Constant.SessionSetting.LastProcessId));
-            ShowLastRun(string.Empty, () => current == UserSetting.GetCRLocalSetting<string>(Key(Constant.SessionSetting.LastCRSessionId)));
-            Assert.Equal(Environment.ProcessId.ToString(), UserSetting.GetCRLocalSetting<string>(Key(Constant.SessionSetting.LastProcessId)));
+            UserSetting.DeleteCRLocalSetting(AppFixture.Key(Constant.SessionSetting.LastCRSessionId));
+            UserSetting.DeleteCRLocalSetting(AppFixture.Key(Constant.SessionSetting.LastProcessId));
+            ShowLastRun(string.Empty, () => current == UserSetting.GetCRLocalSetting<string>(AppFixture.Key(Constant.SessionSetting.LastCRSessionId)));
+            Assert.Equal(Environment.ProcessId.ToString(), UserSetting.GetCRLocalSetting<string>(AppFixture.Key(Constant.SessionSetting.LastProcessId)));
         }
     }
 }

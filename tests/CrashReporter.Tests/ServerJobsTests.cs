@@ -193,7 +193,7 @@ namespace CrashReporter.Tests
             string last = Guid.NewGuid().ToString();
             string old = Guid.NewGuid().ToString();
             string fresh = Guid.NewGuid().ToString();
-            UserSetting.CreateCRLocalSetting(Constant.SessionSettingDictionary[Constant.SessionSetting.LastCRSessionId], last);
+            UserSetting.CreateCRLocalSetting(AppFixture.Key(Constant.SessionSetting.LastCRSessionId), last);
             foreach (string session in new[] { last, old, fresh })
             {
                 Directory.CreateDirectory(Path.Combine(AppFixture.CrashLogs, session));

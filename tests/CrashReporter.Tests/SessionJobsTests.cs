@@ -25,16 +25,6 @@ namespace CrashReporter.Tests
             this.app = app;
         }
 
-        private static string Setting(Constant.SessionSetting setting)
-        {
-            return Constant.SessionSettingDictionary[setting];
-        }
-
-        private static string Setting(Constant.UserSetting setting)
-        {
-            return Constant.UserSettingDictionary[setting];
-        }
-
         private static XElement SystemElement(string session)
         {
             return XDocument.Load(AppFixture.SessionLog(session)).Root.Element(Constant.SystemTagDictionary[Constant.SystemTag.System]);
@@ -53,10 +43,10 @@ namespace CrashReporter.Tests
             Assert.True(Utils.IsGUID(session));
             Assert.Equal("en-US", LanguageOf(session));
 
-            string machine = UserSetting.GetCRLocalSetting<string>(Setting(Constant.UserSetting.MachineGuid));
+            string machine = UserSetting.GetCRLocalSetting<string>(AppFixture.Key(Constant.UserSetting.MachineGuid));
             string second = AppFixture.Initialize();
             Assert.NotEqual(session, second);
-            Assert.Equal(machine, UserSetting.GetCRLocalSetting<string>(Setting(Constant.UserSetting.MachineGuid)));
+            Assert.Equal(machine, UserSetting.GetCRLocalSetting<string>(AppFixture.Key(Constant.UserSetting.MachineGuid)));
 
             string product = PackageInfo.DisplayName + ";" + PackageInfo.Version;
             Assert.Equal("1", UserSetting.GetCRLocalSetting<string>(product));
@@ -103,7 +93,7 @@ namespace CrashReporter.Tests
             XElement crash = XDocument.Load(AppFixture.SessionLog(session)).Root.Elements(Constant.CrashReportTagDictionary[Constant.CrashReportTag.Exception]).Last();
             Assert.Contains("task failure", crash.ToString());
             Assert.Contains("task cause", crash.ToString());
-            Assert.Equal(session, UserSetting.GetCRLocalSetting<string>(Setting(Constant.SessionSetting.LastCRSessionId)));
+            Assert.Equal(session, UserSetting.GetCRLocalSetting<string>(AppFixture.Key(Constant.SessionSetting.LastCRSessionId)));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -139,7 +129,7 @@ namespace CrashReporter.Tests
 
             Assert.True(handler.SetCRHighbeamSessionId(" hb-session-7 "));
             XElement root = XDocument.Load(AppFixture.SessionLog(session)).Root;
-            Assert.Equal("hb-session-7", root.Element(Setting(Constant.UserSetting.HighbeamSessionId).ToLower()).Value);
+            Assert.Equal("hb-session-7", root.Element(AppFixture.Key(Constant.UserSetting.HighbeamSessionId).ToLower()).Value);
 
             Assert.True(handler.SetCRLocale("de-AT"));
             Assert.Equal("de-DE", LanguageOf(session));
@@ -197,12 +187,12 @@ namespace CrashReporter.Tests
                 handler.IsCrashReporterInitialized = true;
             }
 
-            UserSetting.CreateCRLocalSetting(Setting(Constant.UserSetting.ContactPermission), true);
-            UserSetting.CreateCRLocalSetting(Setting(Constant.UserSetting.EmailId), "user@example.com");
+            UserSetting.CreateCRLocalSetting(AppFixture.Key(Constant.UserSetting.ContactPermission), true);
+            UserSetting.CreateCRLocalSetting(AppFixture.Key(Constant.UserSetting.EmailId), "user@example.com");
             Assert.True(handler.SetCRUserPreferences(USER_PREFERENCES.NEVER));
             Assert.True(handler.ClearCRSetting());
             Assert.Equal(ERROR_CR.ERROR_CR_SUCCESS, handler.GetCRLastError());
-            Assert.False(UserSetting.GetCRLocalSetting<bool>(Setting(Constant.UserSetting.ContactPermission)));
+            Assert.False(UserSetting.GetCRLocalSetting<bool>(AppFixture.Key(Constant.UserSetting.ContactPermission)));
             Assert.Equal(string.Empty, UserSetting.GetCRLocalSetting<string>(Constant.UserTagDictionary[Constant.UserTag.EmailId]));
             Assert.Equal(USER_PREFERENCES.ASK, handler.GetCRUserPreferences());
         }
