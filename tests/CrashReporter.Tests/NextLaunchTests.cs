@@ -177,7 +177,9 @@ namespace CrashReporter.Tests
 
             UserSetting.DeleteCRLocalSetting(AppFixture.Key(Constant.SessionSetting.LastCRSessionId));
             UserSetting.DeleteCRLocalSetting(AppFixture.Key(Constant.SessionSetting.LastProcessId));
-            ShowLastRun(string.Empty, () => current == UserSetting.GetCRLocalSetting<string>(AppFixture.Key(Constant.SessionSetting.LastCRSessionId)));
+            // The first run records the session id, then the process id.
+            ShowLastRun(string.Empty, () => null != UserSetting.GetCRLocalSetting<string>(AppFixture.Key(Constant.SessionSetting.LastProcessId)));
+            Assert.Equal(current, UserSetting.GetCRLocalSetting<string>(AppFixture.Key(Constant.SessionSetting.LastCRSessionId)));
             Assert.Equal(Environment.ProcessId.ToString(), UserSetting.GetCRLocalSetting<string>(AppFixture.Key(Constant.SessionSetting.LastProcessId)));
         }
     }
