@@ -281,7 +281,10 @@ namespace Microsoft.UI.Xaml
                 if ("Name" == name)
                 {
                     component.GetType().GetField(attribute.Value, members)?.SetValue(component, instance);
-                    (instance as FrameworkElement)?.GetType().GetProperty("Name").SetValue(instance, attribute.Value);
+                    if (instance is FrameworkElement framework)
+                    {
+                        framework.Name = attribute.Value;
+                    }
                 }
                 else if (null != handler)
                 {

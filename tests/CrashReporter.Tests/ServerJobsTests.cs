@@ -25,6 +25,26 @@ namespace CrashReporter.Tests
             this.app = app;
         }
 
+        /// <summary>
+        /// Runs the action with the reporter pointed at a server stand-in through its config file,
+        /// and at the closed server again after it.
+        /// </summary>
+        private async Task WithServer(string uploads, Dictionary<string, string> preferences, bool deleteSentFiles, Func<Task> action)
+        {
+            await using (WebApplication server = await CrashServer.Program.StartAsync(0, uploads, preferences))
+            {
+                AppFixture.WriteConfig(server.Urls.First(), deleteSentFiles);
+                try
+                {
+                    await action();
+                }
+                finally
+                {
+                    AppFixture.WriteConfig(app.ClosedServer, true);
+                }
+            }
+        }
+
         private static string NewUploadFolder()
         {
             return Path.Combine(Path.GetTempPath(), "crashreporter-uploads-" + Guid.NewGuid());
@@ -78,18 +98,8 @@ namespace CrashReporter.Tests
             File.WriteAllBytes(Path.Combine(AppFixture.CrashLogs, session, "Crash Test App.exe.4242.dmp"), dump);
 
             string uploads = NewUploadFolder();
-            await using (WebApplication server = await CrashServer.Program.StartAsync(0, uploads, new Dictionary<string, string>()))
-            {
-                AppFixture.WriteConfig(server.Urls.First(), true);
-                try
-                {
-                    await FileUtils.AppendUserDataAndProcessCrashLogs("user@example.com", "pressed crash", true, session, AppFixture.LogName(session));
-                }
-                finally
-                {
-                    AppFixture.WriteConfig(app.ClosedServer, true);
-                }
-            }
+            await WithServer(uploads, new Dictionary<string, string>(), true,
+                () => FileUtils.AppendUserDataAndProcessCrashLogs("user@example.com", "pressed crash", true, session, AppFixture.LogName(session)));
 
             string name = AppFixture.LogName(session);
             Assert.Equal(new[] { name + "_000002.log", name + "_001002.log", name + "_002002.log" }, Names(uploads, session));
@@ -113,18 +123,7 @@ namespace CrashReporter.Tests
             string[] expected = { AppFixture.LogName(session) + "_000001.log", AppFixture.LogName(session) + "_001001.log" };
 
             string uploads = NewUploadFolder();
-            await using (WebApplication server = await CrashServer.Program.StartAsync(0, uploads, new Dictionary<string, string>()))
-            {
-                AppFixture.WriteConfig(server.Urls.First(), false);
-                try
-                {
-                    await CRAppService.ProcessCrashLogs();
-                }
-                finally
-                {
-                    AppFixture.WriteConfig(app.ClosedServer, true);
-                }
-            }
+            await WithServer(uploads, new Dictionary<string, string>(), false, CRAppService.ProcessCrashLogs);
             Assert.Equal(expected, Names(uploads, session));
             Assert.All(expected, name => Assert.True(File.Exists(CRLogsFile(name))));
 
@@ -167,18 +166,7 @@ namespace CrashReporter.Tests
             await CRAppService.UpdateProductPerference();
             Assert.Equal("1", UserSetting.GetCRLocalSetting<string>(product));
 
-            await using (WebApplication server = await CrashServer.Program.StartAsync(0, NewUploadFolder(), new Dictionary<string, string> { [product] = "0" }))
-            {
-                AppFixture.WriteConfig(server.Urls.First(), true);
-                try
-                {
-                    await CRAppService.UpdateProductPerference();
-                }
-                finally
-                {
-                    AppFixture.WriteConfig(app.ClosedServer, true);
-                }
-            }
+            await WithServer(NewUploadFolder(), new Dictionary<string, string> { [product] = "0" }, true, CRAppService.UpdateProductPerference);
             Assert.Equal("0", UserSetting.GetCRLocalSetting<string>(product));
 
             AppFixture.Initialize();
