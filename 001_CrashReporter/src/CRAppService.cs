@@ -276,8 +276,8 @@ namespace CrashReporter
 
         /// <summary>
         /// Deletes every file directly in LocalCacheFolder except those whose base name equals the
-        /// last or current session id. This includes lock files of other folders and chunks, so it
-        /// can race with ProcessCrashLogs started alongside it.
+        /// last or current session id, and the lock files, which ProcessCrashLogs started alongside
+        /// it holds and releases itself.
         /// </summary>
         async public static Task DeleteOldCustomFiles()
         {
@@ -293,6 +293,10 @@ namespace CrashReporter
                     var fileNameWithoutExtension = Path.GetFileNameWithoutExtension(fileItem.Name);
                     var fileExtension = Path.GetExtension(fileItem.Name);
 
+                    if (fileExtension.Equals(Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRLockFileExtension]))
+                    {
+                        continue;
+                    }
                     if (fileNameWithoutExtension.Equals(lastCustomFilename))
                     {
                         continue;

@@ -242,9 +242,9 @@ namespace CrashReporter
 
             PrivacyPolicy1Text.Text = privacyPolicyTextPreDecoration;
 
-            // Get only the region identifier.
+            // Get only the region identifier; a locale without one gets none.
             // For example zh_TW should be _tw
-            string localeIdentifier = "_" + appLocale.Substring(3, 2).ToLower();
+            string localeIdentifier = 5 <= appLocale.Length ? "_" + appLocale.Substring(3, 2).ToLower() : string.Empty;
 
             // For default locale, the link should not contain the locale.
             if ("_us".Equals(localeIdentifier))
@@ -321,6 +321,8 @@ namespace CrashReporter
             {
                 // Invalid EMAIL Id message box.
                 var messageDialog = new MessageDialog(InvalidEmailId);
+                // A desktop app's message dialog is shown over the window whose handle it is given.
+                WinRT.Interop.InitializeWithWindow.Initialize(messageDialog, WinRT.Interop.WindowNative.GetWindowHandle(hostWindow));
                 // The method returns true when the address fails the pattern, after the user has
                 // closed the message box. A return of false means the address passed.
                 await messageDialog.ShowAsync();

@@ -291,9 +291,8 @@ namespace CrashReporter
       WerRegisterCustomMetadata(Constant.SessionSettingDictionary[Constant.SessionSetting.CRSessionId], crSessionId);
       Instance.IsCrashReporterInitialized = true;
 
-      // This passes the raw applicationLocale argument (after the en-US default), not the mapped
-      // clientLocale. SetCRLocale, by contrast, appends the mapped value.
-      FileUtils.CreateCrashLogFile(applicationLocale, CRHighbeamSessionId);
+      // The log records the mapped clientLocale, as SetCRLocale does.
+      FileUtils.CreateCrashLogFile(clientLocale, CRHighbeamSessionId);
       // Must run after the crash log setup. It only reads the LastCRSessionId and LastProcessId
       // left by an earlier run.
       CheckLastSessionCrashed();

@@ -223,7 +223,7 @@ namespace CrashReporter
                 logFileName + 
                 Constant.CrashLogFileDictionary[Constant.CrashLogFile.CrashLogExtension];
 
-            if (!Directory.Exists(Path.Combine(localFolderParentPath, finalFolderPath)))
+            if (File.Exists(Path.Combine(localFolderParentPath, finalFolderPath)))
             {
                 if (null != logFile)
                 {

@@ -62,10 +62,11 @@ namespace CrashReporter
 
                     try
                     {
-                        var multipartContent = new HttpMultipartFormDataContent();
+                        using var multipartContent = new HttpMultipartFormDataContent();
                         multipartContent.Add(new HttpStreamContent(stream), "Name", file.Name);
 
-                        var response = await new HttpClient().PostAsync(new Uri(uploadUrl), multipartContent);
+                        using var httpClient = new HttpClient();
+                        using var response = await httpClient.PostAsync(new Uri(uploadUrl), multipartContent);
                         string responseContent = await response.Content.ReadAsStringAsync();
                         // The file counts as delivered only when the response body contains
                         // "Active"; an empty body or any other reply keeps the file.
@@ -106,14 +107,14 @@ namespace CrashReporter
         {
             try
             {
-                HttpClient httpClient = new HttpClient();
-                var httpRequestMessage = new HttpRequestMessage();
+                using HttpClient httpClient = new HttpClient();
+                using var httpRequestMessage = new HttpRequestMessage();
                 httpRequestMessage.RequestUri = new Uri(crcnUrl);
 
                 httpRequestMessage.Content = new HttpStringContent(data, Windows.Storage.Streams.UnicodeEncoding.Utf8, "application/json");
                 httpRequestMessage.Method = HttpMethod.Post;
 
-                var response = await httpClient.SendRequestAsync(httpRequestMessage);
+                using var response = await httpClient.SendRequestAsync(httpRequestMessage);
 
                 string responseContent = await response.Content.ReadAsStringAsync();
 

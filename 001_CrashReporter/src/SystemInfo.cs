@@ -72,6 +72,8 @@ namespace CrashReporter
 
             SystemArchitecture = package.Id.Architecture.ToString();
             ApplicationName = package.DisplayName;
+            ApplicationVersion = PackageInfo.Version;
+            ApplicationBuild = PackageInfo.Build;
 
             EasClientDeviceInformation deviceInfo = new EasClientDeviceInformation();
 

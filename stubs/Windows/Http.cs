@@ -8,7 +8,7 @@ using Net = System.Net.Http;
 
 namespace Windows.Web.Http
 {
-    public interface IHttpContent
+    public interface IHttpContent : IDisposable
     {
         Task<string> ReadAsStringAsync();
     }
@@ -23,6 +23,11 @@ namespace Windows.Web.Http
         public Task<string> ReadAsStringAsync()
         {
             return Content.ReadAsStringAsync();
+        }
+
+        public void Dispose()
+        {
+            Content.Dispose();
         }
     }
 
@@ -71,26 +76,47 @@ namespace Windows.Web.Http
         public static HttpMethod Post { get; } = new HttpMethod { Method = Net.HttpMethod.Post };
     }
 
-    public sealed class HttpRequestMessage
+    public sealed class HttpRequestMessage : IDisposable
     {
         public Uri RequestUri { get; set; }
         public IHttpContent Content { get; set; }
         public HttpMethod Method { get; set; }
+
+        public void Dispose()
+        {
+            Content?.Dispose();
+        }
     }
 
-    public sealed class HttpResponseMessage
+    public sealed class HttpResponseMessage : IDisposable
     {
+        private readonly Net.HttpResponseMessage response;
+
         internal HttpResponseMessage(Net.HttpResponseMessage response)
         {
+            this.response = response;
             Content = new HttpResponseContent(response.Content);
         }
 
         public IHttpContent Content { get; }
+
+        public void Dispose()
+        {
+            response.Dispose();
+        }
     }
 
-    public sealed class HttpClient
+    /// <summary>
+    /// Each client holds its own connections until it is disposed.
+    /// </summary>
+    public sealed class HttpClient : IDisposable
     {
-        private static readonly Net.HttpClient client = new Net.HttpClient();
+        private readonly Net.HttpClient client = new Net.HttpClient();
+
+        public void Dispose()
+        {
+            client.Dispose();
+        }
 
         public async Task<HttpResponseMessage> PostAsync(Uri uri, IHttpContent content)
         {

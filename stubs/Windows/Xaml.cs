@@ -1,7 +1,8 @@
 // Stand-in for WinUI 3 (Microsoft.UI.Xaml) and the UI calls of the Windows Runtime that the
-// crash dialog makes (Windows.UI.Popups, Windows.System.Launcher). Application.Start runs a
-// UI-thread dispatcher on the calling thread; an exception thrown by a callback there is raised
-// as Application.UnhandledException and, when no handler marks it handled, ends the process.
+// crash dialog makes (Windows.UI.Popups, Windows.System.Launcher, WinRT.Interop's window handle).
+// Application.Start runs a UI-thread dispatcher on the calling thread; an exception thrown by a
+// callback there is raised as Application.UnhandledException and, when no handler marks it
+// handled, ends the process.
 // LoadComponent builds a .xaml file into its component; a plain console renderer shows the open
 // dialog and takes its input.
 using System;
@@ -228,7 +229,10 @@ namespace Microsoft.UI.Xaml
 
     public class Window
     {
+        private static int windows;
         private UIElement content;
+
+        internal IntPtr Handle { get; } = new IntPtr(Interlocked.Increment(ref windows));
 
         /// <summary>
         /// Shows the window's content in the console renderer.
@@ -679,7 +683,8 @@ namespace Microsoft.UI.Xaml.Documents
 namespace Windows.UI.Popups
 {
     /// <summary>
-    /// Shown over everything in the console renderer; ShowAsync ends when it is closed.
+    /// Shown over everything in the console renderer; ShowAsync ends when it is closed. As in a
+    /// desktop app, it needs its owner window's handle first (InitializeWithWindow).
     /// </summary>
     public sealed class MessageDialog
     {
@@ -692,8 +697,14 @@ namespace Windows.UI.Popups
 
         internal string Content { get; }
 
+        internal IntPtr Owner { get; set; }
+
         public Task ShowAsync()
         {
+            if (IntPtr.Zero == Owner)
+            {
+                throw new global::System.Runtime.InteropServices.COMException("Invalid window handle.", unchecked((int)0x80070578));
+            }
             Microsoft.UI.Xaml.Controls.ConsoleRenderer.Open(this);
             return closed.Task;
         }
@@ -701,6 +712,28 @@ namespace Windows.UI.Popups
         internal void Closed()
         {
             closed.TrySetResult(null);
+        }
+    }
+}
+
+namespace WinRT.Interop
+{
+    /// <summary>
+    /// A window's handle, and handing it to a message dialog as its owner.
+    /// </summary>
+    public static class WindowNative
+    {
+        public static IntPtr GetWindowHandle(object target)
+        {
+            return ((Microsoft.UI.Xaml.Window)target).Handle;
+        }
+    }
+
+    public static class InitializeWithWindow
+    {
+        public static void Initialize(object target, IntPtr hwnd)
+        {
+            ((Windows.UI.Popups.MessageDialog)target).Owner = hwnd;
         }
     }
 }

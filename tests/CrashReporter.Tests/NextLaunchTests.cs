@@ -52,26 +52,41 @@ namespace CrashReporter.Tests
 
         /// <summary>
         /// Runs ShowErrorMessageLastRun on the UI thread with the console input given, until all
-        /// of it is read and done holds; returns what the console showed.
+        /// of it is read, the UI thread has run what the call left it and done holds; returns what
+        /// the console showed. No exception may reach the app.
         /// </summary>
         private string ShowLastRun(string input, Func<bool> done)
         {
             var reader = new StringReader(input);
             var output = new StringWriter();
+            var settled = new ManualResetEventSlim();
+            Exception raised = null;
+            Microsoft.UI.Xaml.UnhandledExceptionEventHandler record = (sender, e) =>
+            {
+                raised = e.Exception;
+                e.Handled = true;
+            };
             TextReader consoleIn = Console.In;
             TextWriter consoleOut = Console.Out;
             Console.SetIn(reader);
             Console.SetOut(output);
+            Application.Current.UnhandledException += record;
             try
             {
-                app.UIThread.Post(_ => handler.ShowErrorMessageLastRun(), null);
-                Assert.True(SpinWait.SpinUntil(() => -1 == reader.Peek() && done(), 20000), output.ToString());
+                app.UIThread.Post(_ =>
+                {
+                    handler.ShowErrorMessageLastRun();
+                    SynchronizationContext.Current.Post(__ => settled.Set(), null);
+                }, null);
+                Assert.True(SpinWait.SpinUntil(() => -1 == reader.Peek() && settled.IsSet && done(), 20000), output.ToString());
             }
             finally
             {
+                Application.Current.UnhandledException -= record;
                 Console.SetIn(consoleIn);
                 Console.SetOut(consoleOut);
             }
+            Assert.Null(raised);
             return output.ToString();
         }
 
@@ -124,6 +139,8 @@ namespace CrashReporter.Tests
             Assert.Contains("=== " + new string('L', 37) + "... has stopped working ===", output);
             Assert.Contains("<http://www.crash-terms.example/go/cr_terms_de>", output);
             Assert.NotEqual(session, UserSetting.GetCRLocalSetting<string>(AppFixture.Key(Constant.SessionSetting.LastCRSessionId)));
+            // A locale without a region gets the link without a suffix.
+            Assert.Equal("http://www.crash-terms.example/go/cr_terms", new CRDialog("de", "App").PrivacyPolicyLink);
         }
 
         [Fact]
@@ -154,6 +171,17 @@ namespace CrashReporter.Tests
             Assert.DoesNotContain("===", output);
             Assert.DoesNotContain("stored@example.com", File.ReadAllText(SentLog(silent)));
             DeleteSent(silent);
+        }
+
+        [Fact]
+        public void J7_ASessionWhoseLogIsNotAtItsNameIsSkipped()
+        {
+            string session = CrashedSession(USER_PREFERENCES.ALWAYS, false);
+            File.Move(AppFixture.SessionLog(session), Path.Combine(AppFixture.CrashLogs, session, "uwplog_other.log"));
+            ShowLastRun(string.Empty, () => true);
+            Assert.True(File.Exists(Path.Combine(AppFixture.CrashLogs, session, "uwplog_other.log")));
+            Assert.False(File.Exists(SentLog(session)));
+            Assert.True(handler.SetCRUserPreferences(USER_PREFERENCES.ASK));
         }
 
         [Fact]

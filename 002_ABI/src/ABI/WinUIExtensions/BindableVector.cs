@@ -6,8 +6,8 @@ namespace ABI.WinUIExtensions
     using global::WinRT;
     
     /// <summary>
-    /// Marshaling helpers for BindableVector. It uses the same interface GUID as BindableIterator,
-    /// so both are exposed to native code through that one interface.
+    /// Marshaling helpers for BindableVector. The interface requested is BindableVector's own,
+    /// IBindableVector, whose IID comes from its helper type.
     /// </summary>
     [EditorBrowsable(EditorBrowsableState.Never)]
     public struct BindableVector
@@ -16,8 +16,8 @@ namespace ABI.WinUIExtensions
         /// A null object produces a null reference, and GetAbi maps a null reference to
         /// IntPtr.Zero.
         /// </summary>
-        public static IObjectReference CreateMarshaler(global::WinUIExtensions.BindableVector obj) => (obj is not null) ? MarshalInspectable<global::WinUIExtensions.BindableVector>.CreateMarshaler<WinRT.Interop.IUnknownVftbl>(obj, new Guid("87c2c522-ca4f-5ac5-8369-325e775c11f7"), true) : null;
-        public static WinRT.ObjectReferenceValue CreateMarshaler2(global::WinUIExtensions.BindableVector obj) => MarshalInspectable<object>.CreateMarshaler2(obj, new Guid("87c2c522-ca4f-5ac5-8369-325e775c11f7"), true);
+        public static IObjectReference CreateMarshaler(global::WinUIExtensions.BindableVector obj) => (obj is not null) ? MarshalInspectable<global::WinUIExtensions.BindableVector>.CreateMarshaler<WinRT.Interop.IUnknownVftbl>(obj, global::WinRT.GuidGenerator.GetIID(global::WinRT.TypeExtensions.GetHelperType(typeof(global::WinUIExtensions.IBindableVector))), true) : null;
+        public static WinRT.ObjectReferenceValue CreateMarshaler2(global::WinUIExtensions.BindableVector obj) => MarshalInspectable<object>.CreateMarshaler2(obj, global::WinRT.GuidGenerator.GetIID(global::WinRT.TypeExtensions.GetHelperType(typeof(global::WinUIExtensions.IBindableVector))), true);
         public static IntPtr GetAbi(WinRT.IObjectReference value) => (value is not null) ? MarshalInterfaceHelper<object>.GetAbi(value) : IntPtr.Zero;
         public static global::WinUIExtensions.BindableVector FromAbi(IntPtr thisPtr) => global::WinUIExtensions.BindableVector.FromAbi(thisPtr);
         /// <summary>
