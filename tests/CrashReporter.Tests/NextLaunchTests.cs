@@ -177,9 +177,10 @@ namespace CrashReporter.Tests
         public void J7_ASessionWhoseLogIsNotAtItsNameIsSkipped()
         {
             string session = CrashedSession(USER_PREFERENCES.ALWAYS, false);
-            File.Move(AppFixture.SessionLog(session), Path.Combine(AppFixture.CrashLogs, session, "uwplog_other.log"));
+            string otherLog = Path.Combine(AppFixture.CrashLogs, session, "uwplog_other.log");
+            File.Move(AppFixture.SessionLog(session), otherLog);
             ShowLastRun(string.Empty, () => true);
-            Assert.True(File.Exists(Path.Combine(AppFixture.CrashLogs, session, "uwplog_other.log")));
+            Assert.True(File.Exists(otherLog));
             Assert.False(File.Exists(SentLog(session)));
             Assert.True(handler.SetCRUserPreferences(USER_PREFERENCES.ASK));
         }
