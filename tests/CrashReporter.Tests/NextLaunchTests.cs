@@ -99,7 +99,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public void J8_AskShowsTheDialogAndSendKeepsCommentEmailAndChoicesAfterAnInvalidEmail()
+        public void AskShowsTheDialogAndSendKeepsCommentEmailAndChoicesAfterAnInvalidEmail()
         {
             string session = CrashedSession(USER_PREFERENCES.ASK, false);
             Assert.Equal(session, handler.GetLastCrashSessionId());
@@ -128,7 +128,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public void J8_DontSendDeletesTheSessionFolderWithALongNameCutAndTheRegionsPrivacyLink()
+        public void DontSendDeletesTheSessionFolderWithALongNameCutAndTheRegionsPrivacyLink()
         {
             string session = CrashedSession(USER_PREFERENCES.ASK, false, "de-AT");
             Assert.True(handler.SetCRDisplayName(new string('L', 45)));
@@ -144,7 +144,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public void J8_LearnMoreOpensTheSessionFolderAndDontAskStoresNever()
+        public void LearnMoreOpensTheSessionFolderAndDontAskStoresNever()
         {
             string session = CrashedSession(USER_PREFERENCES.ASK, true);
 
@@ -158,7 +158,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public void J7_AlwaysAndSilentSendSendUnaskedWithTheEmailOnlyWithContactPermission()
+        public void AlwaysAndSilentSendSendUnaskedWithTheEmailOnlyWithContactPermission()
         {
             string always = CrashedSession(USER_PREFERENCES.ALWAYS, true);
             string output = ShowLastRun(string.Empty, () => File.Exists(SentLog(always)));
@@ -174,7 +174,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public void J7_ASessionWhoseLogIsNotAtItsNameIsSkipped()
+        public void ASessionWhoseLogIsNotAtItsNameIsSkipped()
         {
             string session = CrashedSession(USER_PREFERENCES.ALWAYS, false);
             string otherLog = Path.Combine(AppFixture.CrashLogs, session, "uwplog_other.log");
@@ -186,7 +186,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public void J7_NeverDeletesTheSessionFolderWithoutAsking()
+        public void NeverDeletesTheSessionFolderWithoutAsking()
         {
             string session = CrashedSession(USER_PREFERENCES.NEVER, false);
             string output = ShowLastRun(string.Empty, () => !Directory.Exists(Path.Combine(AppFixture.CrashLogs, session)));
@@ -195,7 +195,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public void J7_NoDumpResetsTheIdsAndFirstRunRecordsThem()
+        public void NoDumpResetsTheIdsAndFirstRunRecordsThem()
         {
             CrashedSession(USER_PREFERENCES.ASK, false);
             File.Delete(Path.Combine(AppFixture.CrashLogs, Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRCrashDumpFolderName],

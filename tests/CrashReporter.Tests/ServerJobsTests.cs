@@ -89,7 +89,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public async Task J9_CrashIsSplitIntoChunksSentAndDeleted()
+        public async Task CrashIsSplitIntoChunksSentAndDeleted()
         {
             string session = AppFixture.Initialize();
             Assert.True(CRHandler.Instance.AddCRCustomData("custom note", 11));
@@ -117,7 +117,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public async Task J9_SentFilesAreKeptWhenDeletionIsOffOrTheServerIsDown()
+        public async Task SentFilesAreKeptWhenDeletionIsOffOrTheServerIsDown()
         {
             string session = CachedSession(new byte[] { 1, 2, 3 });
             string[] expected = { AppFixture.LogName(session) + "_000001.log", AppFixture.LogName(session) + "_001001.log" };
@@ -133,7 +133,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public async Task J11_FreshLockLeavesFolderAloneAndStaleLockRetriesAfterDroppingPartialChunks()
+        public async Task FreshLockLeavesFolderAloneAndStaleLockRetriesAfterDroppingPartialChunks()
         {
             byte[] dump = new byte[5000];
             new Random(11).NextBytes(dump);
@@ -159,7 +159,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public async Task J10_ServerPreferenceZeroOptsTheProductOutFromTheNextLaunch()
+        public async Task ServerPreferenceZeroOptsTheProductOutFromTheNextLaunch()
         {
             string product = PackageInfo.DisplayName + ";" + PackageInfo.Version;
             UserSetting.CreateCRLocalSetting(product, "1");
@@ -175,7 +175,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public async Task J11_OldCrashFoldersAndOtherSessionsCustomFilesAreDeleted()
+        public async Task OldCrashFoldersAndOtherSessionsCustomFilesAreDeleted()
         {
             string current = AppFixture.Initialize();
             string last = Guid.NewGuid().ToString();

@@ -36,7 +36,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public void J1_InitializeCreatesTheSessionLogAndHonoursOptOutsAndLocale()
+        public void InitializeCreatesTheSessionLogAndHonoursOptOutsAndLocale()
         {
             string session = AppFixture.Initialize();
             Assert.Equal(ERROR_CR.ERROR_CR_SUCCESS, handler.GetCRLastError());
@@ -65,7 +65,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public void J2_UnhandledAndUnobservedExceptionsAreWrittenToTheSessionLog()
+        public void UnhandledAndUnobservedExceptionsAreWrittenToTheSessionLog()
         {
             string session = AppFixture.Initialize();
 
@@ -103,7 +103,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public void J3_CustomDataIsAppendedCappedAndBadLengthRefused()
+        public void CustomDataIsAppendedCappedAndBadLengthRefused()
         {
             string session = AppFixture.Initialize();
             string customFile = Path.Combine(Windows.Storage.ApplicationData.Current.LocalCacheFolder.Path,
@@ -120,7 +120,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public void J4_DisplayNameSessionIdAndLocaleChangeAtRunTime()
+        public void DisplayNameSessionIdAndLocaleChangeAtRunTime()
         {
             string session = AppFixture.Initialize();
 
@@ -141,7 +141,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public void J5_UserPreferencesReadBackAndAreLockedBySilentSendWithNotice()
+        public void UserPreferencesReadBackAndAreLockedBySilentSendWithNotice()
         {
             AppFixture.Initialize();
             foreach (USER_PREFERENCES preference in new[] { USER_PREFERENCES.NEVER, USER_PREFERENCES.ASK, USER_PREFERENCES.ALWAYS })
@@ -160,7 +160,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public void J6_CallsAreRefusedBeforeInitAndClearResetsTheChoices()
+        public void CallsAreRefusedBeforeInitAndClearResetsTheChoices()
         {
             string session = AppFixture.Initialize();
             Assert.Equal(session, handler.GetCRSessionId());
@@ -198,7 +198,7 @@ namespace CrashReporter.Tests
         }
 
         [Fact]
-        public async Task J12_ConfigFileOverridesPackagedConfigAndDebugLogTurnsOnTraces()
+        public async Task ConfigFileOverridesPackagedConfigAndDebugLogTurnsOnTraces()
         {
             AppFixture.Initialize();
             // CRAppService's trace is started by the background housekeeping.
