@@ -48,7 +48,7 @@ namespace CrashReporter
             // ProcessCrashLogs and its upload from touching the same folder or file twice at once.
             var t1 = Task.Run(() =>
             {
-                return UpdateProductPerference();
+                return UpdateProductPreference();
             });
             var t2 = Task.Run(() =>
             {
@@ -150,11 +150,11 @@ namespace CrashReporter
         /// stored. An empty response, an empty array or a value without a non-blank second part
         /// leaves the setting unchanged.
         /// </summary>
-        async static public Task UpdateProductPerference()
+        async static public Task UpdateProductPreference()
         {
             if (null != logFile)
             {
-                FileIO.AppendTextAsync(logFile, "Inside updateProductPerference.\n").AsTask().Wait();
+                FileIO.AppendTextAsync(logFile, "Inside updateProductPreference.\n").AsTask().Wait();
             }
             try
             {
@@ -179,7 +179,7 @@ namespace CrashReporter
                     logs.Add(productArray.Stringify());
                     FileIO.AppendLinesAsync(logFile,logs).AsTask().Wait();
                 }
-                var responseString = await HttpUtils.GetProductPerferences(productPreferenceUrl,productArray.Stringify());
+                var responseString = await HttpUtils.GetProductPreferences(productPreferenceUrl,productArray.Stringify());
                 if (String.IsNullOrWhiteSpace(responseString))
                 {
                     if (null != logFile)

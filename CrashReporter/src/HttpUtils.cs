@@ -103,7 +103,7 @@ namespace CrashReporter
         /// Posts data as UTF-8 JSON and returns the raw response body, or null on any exception, so
         /// callers must check for null.
         /// </summary>
-        public static async Task<string> GetProductPerferences(string crcnUrl, string data)
+        public static async Task<string> GetProductPreferences(string crcnUrl, string data)
         {
             try
             {

@@ -163,10 +163,10 @@ namespace CrashReporter.Tests
         {
             string product = PackageInfo.DisplayName + ";" + PackageInfo.Version;
             UserSetting.CreateCRLocalSetting(product, "1");
-            await CRAppService.UpdateProductPerference();
+            await CRAppService.UpdateProductPreference();
             Assert.Equal("1", UserSetting.GetCRLocalSetting<string>(product));
 
-            await WithServer(NewUploadFolder(), new Dictionary<string, string> { [product] = "0" }, true, CRAppService.UpdateProductPerference);
+            await WithServer(NewUploadFolder(), new Dictionary<string, string> { [product] = "0" }, true, CRAppService.UpdateProductPreference);
             Assert.Equal("0", UserSetting.GetCRLocalSetting<string>(product));
 
             AppFixture.Initialize();
