@@ -31,9 +31,9 @@ namespace CrashReporter
         static CRAppService()
         {
             var localFolder = ApplicationData.Current.TemporaryFolder;
-            var fileInfo = localFolder.TryGetItemAsync("debugLog.txt").AsTask();
-            fileInfo.Wait();
-            if (fileInfo.Result != null)
+            var debugLogTask = localFolder.TryGetItemAsync("debugLog.txt").AsTask();
+            debugLogTask.Wait();
+            if (debugLogTask.Result != null)
             {
                 var logFileTask= localFolder.CreateFileAsync("CRAppService.txt", CreationCollisionOption.ReplaceExisting).AsTask();
                 logFileTask.Wait();
@@ -46,19 +46,19 @@ namespace CrashReporter
             // The four tasks are started and not awaited, so they run concurrently, finish in any
             // order, and their exceptions are never observed here. The lock files are what keep
             // ProcessCrashLogs and its upload from touching the same folder or file twice at once.
-            var t1 = Task.Run(() =>
+            Task.Run(() =>
             {
                 return UpdateProductPreference();
             });
-            var t2 = Task.Run(() =>
+            Task.Run(() =>
             {
                 return ProcessCrashLogs();
             });
-            var t3 = Task.Run(() =>
+            Task.Run(() =>
             {
                 return DeleteOldCustomFiles();
             });
-            var t4 = Task.Run(() =>
+            Task.Run(() =>
             {
                 return DeleteOldCrashFolders();
             });
@@ -89,7 +89,7 @@ namespace CrashReporter
 
                     // Only folders whose name is a hyphenated GUID ("D" format) are session
                     // folders; the CR logs folder itself is excluded explicitly.
-                    if ((Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRLogsFolder] == folderName) || !Guid.TryParseExact(folderName, "D", out Guid guidOutput))
+                    if ((Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRLogsFolder] == folderName) || !Guid.TryParseExact(folderName, "D", out _))
                     {
                         continue;
                     }
@@ -162,7 +162,7 @@ namespace CrashReporter
                 JsonObject productPreferenceObject = new JsonObject();
                 productPreferenceObject.Add(Constant.CRProductPreferenceDictionary[Constant.CRProductPreferences.Product], JsonValue.CreateStringValue(PackageInfo.DisplayName));
                 productPreferenceObject.Add(Constant.CRProductPreferenceDictionary[Constant.CRProductPreferences.Version], JsonValue.CreateStringValue(PackageInfo.Version));
-                string previousPreferenceNumber = "0" + "_" + UserSetting.GetCRLocalSetting<string>((PackageInfo.DisplayName + ";" + PackageInfo.Version));
+                string previousPreferenceNumber = "0" + "_" + UserSetting.GetCRLocalSetting<string>(PackageInfo.DisplayName + ";" + PackageInfo.Version);
                 productPreferenceObject.Add("preferences", JsonValue.CreateStringValue(previousPreferenceNumber));
                 productArray.Add(productPreferenceObject);
                 var crFileMapping = await FileUtils.GetConfigFileMap();
@@ -248,10 +248,10 @@ namespace CrashReporter
 
                     if (!String.IsNullOrWhiteSpace(applicationPID) && !String.IsNullOrWhiteSpace(runDumpFolder))
                     {
-                        var dumpFile = await dumpLogFolder.GetFilesAsync();
-                        if (dumpFile != null)
+                        var dumpFiles = await dumpLogFolder.GetFilesAsync();
+                        if (dumpFiles != null)
                         {
-                            foreach (var entry in dumpFile)
+                            foreach (var entry in dumpFiles)
                             {
                                 // decompose current file name to product, version, applicationPID, crash GUID
                                 List<string> fileInfo = new List<string>(entry.DisplayName.Split('.'));
@@ -422,7 +422,7 @@ namespace CrashReporter
         /// at 1. The dump is deleted only after every block is written, and any exception returns
         /// -1.
         /// </summary>
-        async private static Task<int> SplitDumpFileAndDelete(StorageFile dumpName, StorageFolder parentFolder, StorageFolder finalFolder)
+        async private static Task<int> SplitDumpFileAndDelete(StorageFile dumpFile, StorageFolder parentFolder, StorageFolder finalFolder)
         {
             int compressFileNumbers; 
             try
@@ -431,9 +431,9 @@ namespace CrashReporter
 
                 byte[] buffer = new byte[1048576]; int bytesRead = 0;
                 compressFileNumbers = 1; int offset = 0;
-                string fileName = Path.GetFileNameWithoutExtension(dumpName.Path);
+                string fileName = Path.GetFileNameWithoutExtension(dumpFile.Path);
 
-                using (var inputFile = System.IO.File.Open(dumpName.Path, FileMode.Open))
+                using (var inputFile = System.IO.File.Open(dumpFile.Path, FileMode.Open))
                 {
                     bytesRead = await inputFile.ReadAsync(buffer, 0, buffer.Length);
                     while (bytesRead > 0)
@@ -471,7 +471,7 @@ namespace CrashReporter
                         bytesRead = await inputFile.ReadAsync(buffer, 0, buffer.Length);
                     }
                 }
-                await dumpName.DeleteAsync(StorageDeleteOption.PermanentDelete);
+                await dumpFile.DeleteAsync(StorageDeleteOption.PermanentDelete);
                 return compressFileNumbers;
             }
             catch (Exception)
@@ -490,17 +490,17 @@ namespace CrashReporter
         async static private Task RenameSplittedFilesAndMove(StorageFolder crashFolder, int fileNumbers)
         {
             var localFolder = ApplicationData.Current.LocalCacheFolder;
-            var crashLogFolder = await localFolder.TryGetItemAsync(Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRLogsFolder]);
+            var crashLogsItem = await localFolder.TryGetItemAsync(Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRLogsFolder]);
             StorageFolder crashLogsFolder = null;
             // The CR logs folder is created on demand; if an item of that name exists and is not a
             // folder, the target stays null and the move throws.
-            if(null == crashLogFolder)
+            if(null == crashLogsItem)
             {
                 crashLogsFolder = await localFolder.CreateFolderAsync(Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRLogsFolder]);
             }
-            else if (crashLogFolder.IsOfType(StorageItemTypes.Folder))
+            else if (crashLogsItem.IsOfType(StorageItemTypes.Folder))
             {
-                crashLogsFolder = crashLogFolder as StorageFolder;
+                crashLogsFolder = crashLogsItem as StorageFolder;
             }
             var subFiles = await crashFolder.GetFilesAsync();
             int n = 0;
@@ -533,21 +533,21 @@ namespace CrashReporter
         {
             var crashFileMap = await FileUtils.GetConfigFileMap();
             var localFolder = ApplicationData.Current.LocalCacheFolder;
-            var crashLogFolder = await localFolder.TryGetItemAsync(Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRLogsFolder]);
+            var crashLogsItem = await localFolder.TryGetItemAsync(Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRLogsFolder]);
             StorageFolder crashLogsFolder = null;
-            if (null == crashLogFolder)
+            if (null == crashLogsItem)
             {
                 crashLogsFolder = await localFolder.CreateFolderAsync(Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRLogsFolder]);
             }
-            else if (crashLogFolder.IsOfType(StorageItemTypes.Folder))
+            else if (crashLogsItem.IsOfType(StorageItemTypes.Folder))
             {
-                crashLogsFolder = crashLogFolder as StorageFolder;
+                crashLogsFolder = crashLogsItem as StorageFolder;
             }
-            var fileNameList = await crashLogsFolder.GetFilesAsync();
-            await DeleteOldLockFiles(fileNameList, crashLogsFolder);
-            foreach(var fileNameItem in fileNameList)
+            var fileList = await crashLogsFolder.GetFilesAsync();
+            await DeleteOldLockFiles(fileList, crashLogsFolder);
+            foreach(var fileItem in fileList)
             {
-                var fileName = fileNameItem.Name;
+                var fileName = fileItem.Name;
                 if (FileUtils.ShouldConsiderForTransfer(fileName))
                 {
                     var lockFilePath = fileName + Constant.CrashLogFileDictionary[Constant.CrashLogFile.CRLockFileExtension];
@@ -571,7 +571,7 @@ namespace CrashReporter
                         // until it ages out.
                         isDeleteSuccessfullySentFiles = System.Convert.ToBoolean(deleteSuccessfullySentFiles);
                     }
-                    await HttpUtils.UploadLogFile(fileNameItem.Path, uploadUrl, isDeleteSuccessfullySentFiles);                                                
+                    await HttpUtils.UploadLogFile(fileItem.Path, uploadUrl, isDeleteSuccessfullySentFiles);                                                
                     await lockFile.DeleteAsync(StorageDeleteOption.PermanentDelete);
                 }
             }

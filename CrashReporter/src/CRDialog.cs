@@ -105,14 +105,14 @@ namespace CrashReporter
         static CRDialog()
         {
             var tempFolder = ApplicationData.Current.TemporaryFolder;
-            Task<IStorageItem> tskStrgFl = tempFolder.TryGetItemAsync("debugLog.txt").AsTask();
-            tskStrgFl.Wait();
-            IStorageItem strgFile = tskStrgFl.Result;
-            if (strgFile != null)
+            Task<IStorageItem> debugLogTask = tempFolder.TryGetItemAsync("debugLog.txt").AsTask();
+            debugLogTask.Wait();
+            IStorageItem debugLogItem = debugLogTask.Result;
+            if (debugLogItem != null)
             {
-                Task<StorageFile> t1 = tempFolder.CreateFileAsync("CRDialog.txt", CreationCollisionOption.ReplaceExisting).AsTask();
-                t1.Wait();
-                logFile = t1.Result;
+                Task<StorageFile> createLogFileTask = tempFolder.CreateFileAsync("CRDialog.txt", CreationCollisionOption.ReplaceExisting).AsTask();
+                createLogFileTask.Wait();
+                logFile = createLogFileTask.Result;
                 FileIO.WriteTextAsync(logFile, "Inside in CRDialog \n").AsTask().Wait();
             }
         }
@@ -238,9 +238,7 @@ namespace CrashReporter
         private void SetCRDialogPrivacyPolicyLink(ResourceMap resourceMap, ResourceContext context, string appLocale)
         {
             // Privacy policy string
-            string privacyPolicyTextPreDecoration = resourceMap.GetValue(Constant.CrashDialogDictionary[Constant.CrashDialog.PrivacyPolicy1Text], context).ValueAsString;
-
-            PrivacyPolicy1Text.Text = privacyPolicyTextPreDecoration;
+            PrivacyPolicy1Text.Text = resourceMap.GetValue(Constant.CrashDialogDictionary[Constant.CrashDialog.PrivacyPolicy1Text], context).ValueAsString;
 
             // Get only the region identifier; a locale without one gets none.
             // For example zh_TW should be _tw
@@ -450,7 +448,7 @@ namespace CrashReporter
         /// </summary>
         private async void LearnMore4_Click(Hyperlink sender, HyperlinkClickEventArgs args)
         {
-            StorageFolder HBTemporaryFilesFolder;
+            StorageFolder sessionFolder;
             // The folder is <parent of LocalFolder>/<crash log folder name>/<last session id>. If
             // it does not exist, the click does nothing.
             string sessionId = UserSetting.GetCRLocalSetting<string>(Constant.SessionSettingDictionary[Constant.SessionSetting.LastCRSessionId]);
@@ -458,8 +456,8 @@ namespace CrashReporter
             string dataFolderPath = Constant.CrashLogFileDictionary[Constant.CrashLogFile.CrashLogFolderName] + Path.DirectorySeparatorChar + sessionId;
             if (System.IO.Directory.Exists(Path.Combine(parentDirectory, dataFolderPath)))
             {
-                HBTemporaryFilesFolder = await StorageFolder.GetFolderFromPathAsync(Path.Combine(parentDirectory, dataFolderPath));
-                bool success = await Windows.System.Launcher.LaunchFolderAsync(HBTemporaryFilesFolder);
+                sessionFolder = await StorageFolder.GetFolderFromPathAsync(Path.Combine(parentDirectory, dataFolderPath));
+                await Windows.System.Launcher.LaunchFolderAsync(sessionFolder);
             }
         }
 

@@ -46,9 +46,9 @@ namespace CrashReporter
       {
         // ReplaceExisting means each process start begins a fresh trace, so only the current run
         // is kept.
-        var task_create_file = local.CreateFileAsync("CRHandler.txt", CreationCollisionOption.ReplaceExisting).AsTask();
-        task_create_file.Wait();
-        logFile = task_create_file.Result;
+        var createFileTask = local.CreateFileAsync("CRHandler.txt", CreationCollisionOption.ReplaceExisting).AsTask();
+        createFileTask.Wait();
+        logFile = createFileTask.Result;
         FileIO.WriteTextAsync(logFile, "Inside in CRHandler\n").AsTask().Wait();
       }
     }
@@ -437,7 +437,7 @@ namespace CrashReporter
 
       // If the previous session left no crash log or dump, it did not crash. Reset the session ids
       // so the next launch compares against this one.
-      if ((null != lastCRSessionID) && !FileUtils.CheckCrashFileAndDumpExist(crashLogFileLocation, (fullLogFileName)))
+      if ((null != lastCRSessionID) && !FileUtils.CheckCrashFileAndDumpExist(crashLogFileLocation, fullLogFileName))
       {
         UserSetting.ResetCRSessionIds();
         return;
@@ -773,7 +773,7 @@ namespace CrashReporter
 
 
 
-    private void dummyUnhandledExcetionFilter(Object send, Microsoft.UI.Xaml.UnhandledExceptionEventArgs e)
+    private void dummyUnhandledExceptionFilter(Object send, Microsoft.UI.Xaml.UnhandledExceptionEventArgs e)
     {
     }
 

@@ -7,7 +7,6 @@ using System.Xml.Linq;
 using Windows.ApplicationModel.Resources.Core;
 using Windows.Storage;
 using Windows.Storage.Streams;
-using Windows.System.Diagnostics;
 
 namespace CrashReporter
 {
@@ -331,10 +330,6 @@ namespace CrashReporter
                 // The session folder is removed only after every file has been moved or deleted.
                 // Any failure is swallowed, which can leave a partial move.
                 await folder.DeleteAsync(StorageDeleteOption.PermanentDelete);
-
-                folder = null;
-                cacheFolder = null;
-                dumpFileName = null;
             }
             catch (Exception)
             {
@@ -385,11 +380,11 @@ namespace CrashReporter
 
                 var file = await storageFolder.GetFileAsync(crashLogLockFileName);
                 var dateCreated = file.DateCreated;
-                var delayTIme = DateTime.Now - dateCreated;
+                var delayTime = DateTime.Now - dateCreated;
 
                 // A lock file is removed once it is at least 10 hours old. One created 11 hours
                 // ago is deleted; one created 9 hours ago is kept.
-                if (delayTIme.TotalHours >= 10)
+                if (delayTime.TotalHours >= 10)
                 {
                     await file.DeleteAsync(StorageDeleteOption.PermanentDelete);
                 }
@@ -398,7 +393,6 @@ namespace CrashReporter
 
         public static string CreateCompressedFileName(string fileName, int fileNumber, int totalSize)
         {
-            int pid = (int)ProcessDiagnosticInfo.GetForCurrentProcess().ProcessId;
             // Both numbers are padded to three digits. With fileNumber 7 and totalSize 12, the
             // result is fileName + "_007012" + extension. Values of 1000 or more are written in
             // full and make the name longer.
@@ -646,9 +640,9 @@ namespace CrashReporter
             Dictionary<string, string> configMap = new Dictionary<string, string>();
             // A config file in the temporary folder overrides the values packaged in the app
             // resources.
-            var checkConfigExistTask = await ApplicationData.Current.TemporaryFolder.TryGetItemAsync("cr_uwp_client_config.cfg");
+            var configFileItem = await ApplicationData.Current.TemporaryFolder.TryGetItemAsync("cr_uwp_client_config.cfg");
 
-            if (null == checkConfigExistTask)
+            if (null == configFileItem)
             {
                 ResourceContext context = new ResourceContext();
                 ResourceMap crResourceMap = ResourceManager.Current.MainResourceMap.GetSubtree(Constant.CRConfigDictionary[Constant.CRConfig.CRConfigPath]);
@@ -662,9 +656,9 @@ namespace CrashReporter
             else
             {
                 // If the config name refers to a folder, the map is returned empty.
-                if (checkConfigExistTask.IsOfType(StorageItemTypes.File))
+                if (configFileItem.IsOfType(StorageItemTypes.File))
                 {
-                    IEnumerable<string> lines = File.ReadLines((checkConfigExistTask as StorageFile).Path);
+                    IEnumerable<string> lines = File.ReadLines((configFileItem as StorageFile).Path);
 
                     foreach (string line in lines)
                     {
@@ -719,14 +713,13 @@ namespace CrashReporter
                 return false;
             }
 
-            StorageFolder folder = storageFolder;
-            IStorageItem item = folder.TryGetItemAsync(finalFileName).AsTask().Result;
+            IStorageItem item = storageFolder.TryGetItemAsync(finalFileName).AsTask().Result;
 
             // When the expected log is missing, the whole session folder is deleted before
             // returning false.
             if (null == item)
             {
-                folder.DeleteAsync(StorageDeleteOption.PermanentDelete).AsTask().Wait();
+                storageFolder.DeleteAsync(StorageDeleteOption.PermanentDelete).AsTask().Wait();
                 return false;
             }
             else

@@ -25,11 +25,11 @@ namespace CrashReporter
         static HttpUtils()
         {
             var temporaryLogFolder = ApplicationData.Current.TemporaryFolder;
-            var debugLogFile = temporaryLogFolder.TryGetItemAsync("debugLog.txt").AsTask();
+            var debugLogTask = temporaryLogFolder.TryGetItemAsync("debugLog.txt").AsTask();
             // The static constructor cannot await, so these calls block the first thread that
             // touches the class until the file operations finish.
-            debugLogFile.Wait();
-            if (debugLogFile.Result != null)
+            debugLogTask.Wait();
+            if (debugLogTask.Result != null)
             {
                 // ReplaceExisting starts a fresh trace file each time the class is first used in a
                 // process.
@@ -52,7 +52,7 @@ namespace CrashReporter
             // successful one and the file stays for a later try.
             try
             {
-                bool isCGOWarningLogFound = false;
+                bool isProductActive = false;
                 var file = FileUtils.GetFileFromPath(filePath);
                 // A null file is skipped without error, so a missing path just leaves the method
                 // with nothing sent.
@@ -75,7 +75,7 @@ namespace CrashReporter
                             // Track if the response from server contains that product is active
                             if (responseContent.Contains("Active"))
                             {
-                                isCGOWarningLogFound = true;
+                                isProductActive = true;
                             }
                         }
                     }            
@@ -86,7 +86,7 @@ namespace CrashReporter
 
                     // Deletion happens after the stream is disposed, because the file cannot be
                     // deleted while it is still open for reading.
-                    if (isCGOWarningLogFound && deleteSuccessfullySentFiles)
+                    if (isProductActive && deleteSuccessfullySentFiles)
                     {
                         // PermanentDelete bypasses the Recycle Bin, so a deleted log cannot be
                         // recovered.

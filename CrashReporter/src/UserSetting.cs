@@ -79,13 +79,13 @@ namespace CrashReporter
         /// </summary>
         public static T GetCRLocalSetting<T>(string key)
         {
-            var settings = ApplicationData.Current.LocalSettings.Values[key];
-            if (settings == null && typeof(T) == typeof(Boolean))
+            var value = ApplicationData.Current.LocalSettings.Values[key];
+            if (value == null && typeof(T) == typeof(Boolean))
             {
                 return (T)(object)false;
             }
 
-            return (T)settings;
+            return (T)value;
         }
 
         public static void DeleteCRLocalSetting(string key)

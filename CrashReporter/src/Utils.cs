@@ -16,8 +16,8 @@ namespace CrashReporter
             // Uses the saved last session id, not the current one, so the name points to the
             // previous run's log; call CreateDefaultSetting first, or the machine id is null.
             var machineGuid = UserSetting.GetMachineGuid();
-            var currentCrSessionid = UserSetting.GetCRLocalSetting<string>(Constant.SessionSettingDictionary[Constant.SessionSetting.LastCRSessionId]);
-            return Constant.CrashLogFileDictionary[Constant.CrashLogFile.CrashLogPrefix] + machineGuid + "_" + currentCrSessionid;
+            var lastCrSessionId = UserSetting.GetCRLocalSetting<string>(Constant.SessionSettingDictionary[Constant.SessionSetting.LastCRSessionId]);
+            return Constant.CrashLogFileDictionary[Constant.CrashLogFile.CrashLogPrefix] + machineGuid + "_" + lastCrSessionId;
         }
 
         /// <summary>
