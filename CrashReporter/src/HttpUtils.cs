@@ -16,8 +16,6 @@ namespace CrashReporter
         internal static StorageFile logFile;
         #endregion
 
-        public static object JsonConvert { get; private set; }
-
         /// <summary>
         /// Tracing is turned on only when "debugLog.txt" already exists in the temporary folder;
         /// otherwise logFile stays null and nothing is written.
